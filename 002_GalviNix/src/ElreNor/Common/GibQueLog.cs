@@ -1,0 +1,20 @@
+namespace ElreNor.Common
+{
+    /// <summary>
+    /// Same fields as Queuelog without Durum; the Is* members are int flags, not bool.
+    /// </summary>
+    public class GibQueLog
+    {
+        public int QueueLogId { get; set; }
+        public string FilePath { get; set; }
+        public string QueueStep { get; set; }
+        public int IsSchValidationDone { get; set; }
+        public int IsSchValid { get; set; }
+        public int SchTryCount { get; set; }
+        public int StatusId { get; set; }
+        public int FileStatusId { get; set; }
+        public int IsMerkezInformed { get; set; }
+        public DateTime InsertionDate { get; set; }
+        public DateTime ModificationDate { get;set; }
+    }
+}

@@ -1,0 +1,237 @@
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using GalviNix.Common;
+using QualeNo.Services;
+using Microsoft.Win32;
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace QualeNo
+{
+    public partial class AAnaForm3 : DevExpress.XtraEditors.XtraForm
+    {
+        private Point lastLocation;
+
+      
+        public static AAnaForm3 Current;
+        public AAnaForm3()
+        {
+            Current = this;
+            InitializeComponent();
+            // Lets the background task in Load set menu visibility from a worker thread without
+            // the cross-thread check throwing; removing it makes that task fail.
+            Control.CheckForIllegalCrossThreadCalls = false;
+        }
+
+        public SaklamaForm OtoYukleForm { get; set; }
+        private void Form_MouseDown(object sender, MouseEventArgs e)       
+        {
+
+            lastLocation = e.Location;
+        }
+
+        private void Form_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                // Taþýnan konuma göre yeni formun konumunu belirleme
+                Location = new Point(
+                    Location.X - lastLocation.X + e.X,
+                    Location.Y - lastLocation.Y + e.Y);
+
+                // Repaints at once so the window follows the cursor while dragging.
+                Update();
+            }
+        }
+
+        private async void AAnaForm3_Load(object sender, EventArgs e)
+        {
+           
+            // Only the last entry of the dealer chain decides the window's look.
+            var bayi = Service.BayiZinciri.LastOrDefault();
+
+            if (bayi != null)
+            {
+                if (bayi.ArayuzDegistir == true)
+                {
+                    // Turns the literal two characters \ and n from the dealer data into real line
+                    // breaks; a null title becomes empty.
+                    this.Text = bayi.Baslik?.Replace(@"\n", "\n") ?? "";
+                    // Unlike the title, a null AltNot is not guarded here.
+                    txt_dipnot.Text = bayi.AltNot.Replace(@"\n", "\n");
+                    // The image name is taken as relative to the executable's folder; a missing
+                    // file leaves the designer logo in place.
+                    var resimPath = Application.StartupPath +"/"+ bayi.Resim;
+                    if (System.IO.File.Exists(resimPath))
+                    {
+                        Image resim = Image.FromFile(resimPath);
+                        pbx_elrenorLogo.Image = resim;
+                    }
+                }
+                
+            }
+            version.Text = "v." + System.Windows.Forms.Application.ProductVersion;
+            Current = this;
+            // Set after the dealer title is applied so the tray tooltip matches the window title.
+            notifyIcon1.Text = this.Text;
+            notifyIcon1.Visible = false;
+            // Missing settings are written as "False" so the Convert.ToBoolean calls here and in
+            // FormClosing see a parseable value.
+            if (Ayarlar.Ayar["otomatikYukleme"] == null)
+            {
+                Ayarlar.Ayar["otomatikYukleme"] = false.ToString();
+            }
+            bool otoyukle = Convert.ToBoolean(Ayarlar.Ayar["otomatikYukleme"]);
+
+            notifyIcon1.Visible = otoyukle;
+            if (otoyukle)
+            {
+                // Reuses an existing SaklamaForm if one was already assigned, so Load running
+                // again does not start a second background uploader.
+                OtoYukleForm = OtoYukleForm ?? new SaklamaForm();
+                OtoYukleForm.ArkaplandaCalis();
+            }
+
+            //BAÞLANGIÇ BÝLGÝSÝ
+            if (Ayarlar.Ayar["OtomatikBaslat"] == null)
+            {
+                Ayarlar.Ayar["OtomatikBaslat"] = false.ToString();
+            }
+
+            // Runs after Load returns; if Service.Roles is null or empty, the menu keeps its
+            // designer visibility rather than being hidden.
+            Task.Run(() => 
+            {
+                if (!string.IsNullOrEmpty(Service.Roles))
+                {
+                    if (Service.Roles.Contains("gibyukleme"))
+                    {
+                        menuStrip1.Visible = true;
+                        btnGibYukleme.Visible = true;
+                    }
+                    else
+                    {
+                        menuStrip1.Visible = false;
+                        btnGibYukleme.Visible = false;
+                    }
+                }
+            });
+
+
+        }
+
+        #region BasitleþmiþMetodlar
+
+        /// <summary>
+        /// Writes under the current user's Run key, using the assembly name as the value name and
+        /// its path as the data; does nothing if the key cannot be opened.
+        /// </summary>
+        public static void AddToStartup()
+        {
+            string appPath = Assembly.GetExecutingAssembly().Location;
+            string appName = Assembly.GetExecutingAssembly().GetName().Name;
+
+            using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+            {
+                if (registryKey != null)
+                {
+                    registryKey.SetValue(appName, appPath);
+                }
+            }
+        }
+        public static void RemoveFromStartup()
+        {
+            string appName = Assembly.GetExecutingAssembly().GetName().Name;
+
+            using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true))
+            {
+                if (registryKey != null)
+                {
+                    // Passing false means a missing entry is ignored instead of throwing.
+                    registryKey.DeleteValue(appName, false);
+                }
+            }
+        }
+
+        #endregion
+
+
+        #region Buton Eventleri
+        private void btnDefterSaklama_Click(object sender, EventArgs e)
+        {
+            var sk_form = new SaklamaForm();
+            sk_form.Show();
+        }
+
+        private void btnFirmaEkleCikar_Click(object sender, EventArgs e)
+        {
+            var sk_form = new MukelleflerForm();
+            sk_form.Show();
+        }
+
+        /// <summary>
+        /// Settings open only on a right click here.
+        /// </summary>
+        private void labelControl3_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (e.Button == System.Windows.Forms.MouseButtons.Right)
+            {
+                var sk_form = new AyarForm();
+                sk_form.Show();
+            }
+        }
+
+
+        private void btnSozlesmeler_Click(object sender, EventArgs e)
+        {
+            var sozlesmeForm = new MukellefSozlesmeleriForm();
+            sozlesmeForm.Show();
+        }
+        #endregion
+
+        private void btnGibYukleme_Click(object sender, EventArgs e)
+        {
+            GibYuklemeForm GibYuklemeForm = new GibYuklemeForm();
+            GibYuklemeForm.Show();
+        }
+
+        private void labelControl1_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void btnKapat_Click(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+
+        private void btnGoster_Click(object sender, EventArgs e)
+        {
+            Show();
+        }
+
+        private void AAnaForm3_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            var otomatikbaslat = Convert.ToBoolean(QualeNo.Services.Ayarlar.Ayar["OtomatikBaslat"]);
+
+            if (otomatikbaslat == true)
+            {
+                // With autostart on, closing only hides the form and the process keeps running;
+                // the tray menu's Kapat calls Application.Exit to really quit.
+                e.Cancel = true;
+                this.Hide();
+            }
+        }
+
+        private void btnAyar_Click(object sender, EventArgs e)
+        {
+            var ayar_form = new AyarForm();
+            ayar_form.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using Microsoft.Win32;
+using System;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+
+namespace QualeNo.Services
+{
+    public class Ayarlar
+    {
+        static Ayarlar()
+        {
+            Ayar = new Ayarlar();
+        }
+        public static Ayarlar Ayar { get; set; }
+
+        private static string RegistryKeyPath = @"Software\elrenor";
+        public string this[string key]
+        {
+            get {
+                using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey(RegistryKeyPath))
+                {
+                    if (regKey != null)
+                    {
+                        object regValue = regKey.GetValue(key);
+                        if (regValue != null)
+                        {
+                            return regValue.ToString();
+                        }
+
+                    }
+                }
+                
+                return null;
+            }
+            set
+            {
+                using (RegistryKey regKey = Registry.CurrentUser.CreateSubKey(RegistryKeyPath))
+                {
+                    if (regKey != null)
+                    {
+                        regKey.SetValue(key, value);
+                        
+                    }
+                }
+            }
+        }
+
+
+        private static string Encrypt(string plainText)
+        {
+
+            byte[] key = Encoding.UTF8.GetBytes(DefaultValues.SifrelemeAnahtari.Substring(0,16)); // Şifreleme anahtarını burada belirleyin
+
+            using (Aes aesAlg = Aes.Create())
+            {
+
+                aesAlg.Key = key;
+                aesAlg.Mode = CipherMode.CBC;
+                aesAlg.Padding = PaddingMode.PKCS7;
+
+                aesAlg.GenerateIV();
+                byte[] iv = aesAlg.IV;
+
+                using (ICryptoTransform encryptor = aesAlg.CreateEncryptor(aesAlg.Key, iv))
+                {
+                    byte[] plainBytes = Encoding.UTF8.GetBytes(plainText);
+                    byte[] cipherBytes = encryptor.TransformFinalBlock(plainBytes, 0, plainBytes.Length);
+                    byte[] result = new byte[iv.Length + cipherBytes.Length];
+                    Buffer.BlockCopy(iv, 0, result, 0, iv.Length);
+                    Buffer.BlockCopy(cipherBytes, 0, result, iv.Length, cipherBytes.Length);
+                    return Convert.ToBase64String(result);
+                }
+            }
+        }
+
+        private static string Decrypt(string encryptedText)
+        {
+            byte[] fullBytes = Convert.FromBase64String(encryptedText);
+            byte[] iv = new byte[16];
+            byte[] cipherBytes = new byte[fullBytes.Length - iv.Length];
+
+            Buffer.BlockCopy(fullBytes, 0, iv, 0, iv.Length);
+            Buffer.BlockCopy(fullBytes, iv.Length, cipherBytes, 0, cipherBytes.Length);
+
+            byte[] key = Encoding.UTF8.GetBytes(DefaultValues.SifrelemeAnahtari.Substring(0, 16));
+            using (Aes aesAlg = Aes.Create())
+            {
+                
+                aesAlg.Key = key;
+                aesAlg.IV = iv;
+                aesAlg.Mode = CipherMode.CBC;
+                aesAlg.Padding = PaddingMode.PKCS7;
+
+                using (ICryptoTransform decryptor = aesAlg.CreateDecryptor(aesAlg.Key, aesAlg.IV))
+                {
+                    byte[] plainBytes = decryptor.TransformFinalBlock(cipherBytes, 0, cipherBytes.Length);
+                    return Encoding.UTF8.GetString(plainBytes);
+                }
+            }
+        }
+
+        public static void AddToStartup()
+        {
+            RegistryKey regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+
+            regKey.SetValue(Application.ProductName, Application.ExecutablePath +" -a");
+        }
+
+        public static void RemoveFromStartup()
+        {
+            RegistryKey regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+
+            regKey.DeleteValue(Application.ProductName, false);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace QualeNo.Services
+{
+    public class DefaultValues
+    {
+        public const string ServiceUrl = "https://books.example/api";
+        public const string RegistryKeyPath = @"Software\elrenor";
+        public const string OtomatikYuklemeKey = "otomatikYukleme";
+        public const string KlasorKey = "Klasor";
+        public const string OtoBaslangicKey = "OtomatikBaslat";
+        public const string HatirlaKey = "hatirla";
+        public const string KullaniciAdiKey = "kullaniciAdi";
+        public const string ParolaKey = "parola";
+        internal const string SifrelemeAnahtari = "ENCRYPTION_KEY_PLACEHOLDER";
+    }
+}
