@@ -5,6 +5,6 @@ namespace Elrenor.Guncelle
 {
     public class DefaultValues
     {
-        public const string ServiceUrl = "https://updates.example/api";
+        public static readonly string ServiceUrl = Environment.GetEnvironmentVariable("ELRENOR_GUNCELLE_URL") ?? "https://updates.example/api";
     }
 }

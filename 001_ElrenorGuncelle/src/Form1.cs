@@ -117,7 +117,7 @@ namespace Elrenor.Guncelle
         {
             foreach (var item in Directory.GetDirectories(dir))
             {
-                var ch = item.Replace("\\Temp", "");
+                var ch = item.Replace(Path.DirectorySeparatorChar + "Temp", "");
                 if (!Directory.Exists(ch)) Directory.CreateDirectory(ch);
                 ProcessDir(item);
             }
@@ -125,7 +125,7 @@ namespace Elrenor.Guncelle
 
             foreach (var file in Directory.GetFiles(dir))
             {
-                var chnFile = file.Replace("\\Temp", "");
+                var chnFile = file.Replace(Path.DirectorySeparatorChar + "Temp", "");
                 var fName = Path.GetFileName(chnFile);
                 var ext = Path.GetExtension(chnFile);
 
@@ -152,7 +152,7 @@ namespace Elrenor.Guncelle
                                 try
                                 {
                                     kill.FirstOrDefault()?.Kill();
-                                    kill.FirstOrDefault()?.WaitForExit(TimeSpan.FromSeconds(60));
+                                    kill.FirstOrDefault()?.WaitForExit((int)TimeSpan.FromSeconds(60).TotalMilliseconds);
                                 }
                                 catch (Exception ex)
                                 {
@@ -214,7 +214,7 @@ namespace Elrenor.Guncelle
                                     try
                                     {
                                         process.Kill();
-                                        process.WaitForExit(TimeSpan.FromSeconds(60));
+                                        process.WaitForExit((int)TimeSpan.FromSeconds(60).TotalMilliseconds);
                                     }
                                     catch (Exception ex)
                                     {
@@ -272,6 +272,7 @@ namespace Elrenor.Guncelle
             ListViewItem lw = new ListViewItem();
             lw.Text = ttile;
             lw.SubItems.Add(process);
+            lw.SubItems.Add(durum);
             lw.SubItems.Add(desc);
             listView1.Items.Insert(0, lw);
         }

@@ -15,7 +15,7 @@ namespace GalviNix.HizliService
     /// </summary>
     public class HizliBilisimProvider
     {
-        public string URL { get; set; } = "https://econnect.hizliteknoloji.com.tr"; //Can be changed
+        public string URL { get; set; } = Environment.GetEnvironmentVariable("HIZLI_URL") ?? "https://econnect.hizliteknoloji.com.tr"; //Can be changed
         public string UserName { get; set; } = "YOUR_USERNAME";
         public string Password { get; set; } = "YOUR_PASSWORD";
         public string VKN { get; set; } = "0000000000";
