@@ -36,6 +36,7 @@ namespace QualeNo
             txt_dipnot = new DevExpress.XtraEditors.LabelControl();
             version = new DevExpress.XtraEditors.LabelControl();
             btnSozlesmeler = new DevExpress.XtraEditors.SimpleButton();
+            btnFirmaEkleCikar = new DevExpress.XtraEditors.SimpleButton();
             menuStrip1 = new System.Windows.Forms.MenuStrip();
             btnGibYukleme = new System.Windows.Forms.ToolStripMenuItem();
             notifyIcon1 = new System.Windows.Forms.NotifyIcon(components);
@@ -66,10 +67,10 @@ namespace QualeNo
             // 
             btnDefterSaklama.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("btnDefterSaklama.ImageOptions.Image");
             btnDefterSaklama.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleRight;
-            btnDefterSaklama.Location = new System.Drawing.Point(63, 162);
+            btnDefterSaklama.Location = new System.Drawing.Point(11, 162);
             btnDefterSaklama.Margin = new System.Windows.Forms.Padding(2);
             btnDefterSaklama.Name = "btnDefterSaklama";
-            btnDefterSaklama.Size = new System.Drawing.Size(144, 121);
+            btnDefterSaklama.Size = new System.Drawing.Size(134, 121);
             btnDefterSaklama.TabIndex = 2;
             btnDefterSaklama.Text = "Defter Saklama";
             btnDefterSaklama.Click += btnDefterSaklama_Click;
@@ -117,13 +118,23 @@ namespace QualeNo
             // 
             btnSozlesmeler.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("btnSozlesmeler.ImageOptions.Image");
             btnSozlesmeler.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleRight;
-            btnSozlesmeler.Location = new System.Drawing.Point(211, 162);
+            btnSozlesmeler.Location = new System.Drawing.Point(150, 162);
             btnSozlesmeler.Margin = new System.Windows.Forms.Padding(2);
             btnSozlesmeler.Name = "btnSozlesmeler";
-            btnSozlesmeler.Size = new System.Drawing.Size(144, 121);
+            btnSozlesmeler.Size = new System.Drawing.Size(134, 121);
             btnSozlesmeler.TabIndex = 2;
             btnSozlesmeler.Text = "Sözleşmeler";
             btnSozlesmeler.Click += btnSozlesmeler_Click;
+            // 
+            // btnFirmaEkleCikar
+            // 
+            btnFirmaEkleCikar.Location = new System.Drawing.Point(289, 162);
+            btnFirmaEkleCikar.Margin = new System.Windows.Forms.Padding(2);
+            btnFirmaEkleCikar.Name = "btnFirmaEkleCikar";
+            btnFirmaEkleCikar.Size = new System.Drawing.Size(134, 121);
+            btnFirmaEkleCikar.TabIndex = 2;
+            btnFirmaEkleCikar.Text = "Firma Ekle/Çıkar";
+            btnFirmaEkleCikar.Click += btnFirmaEkleCikar_Click;
             // 
             // menuStrip1
             // 
@@ -176,10 +187,10 @@ namespace QualeNo
             btnAyar.ImageOptions.ImageToTextAlignment = DevExpress.XtraEditors.ImageAlignToText.BottomCenter;
             btnAyar.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleLeft;
             btnAyar.ImageOptions.SvgImageSize = new System.Drawing.Size(32, 32);
-            btnAyar.Location = new System.Drawing.Point(359, 162);
+            btnAyar.Location = new System.Drawing.Point(428, 162);
             btnAyar.Margin = new System.Windows.Forms.Padding(2);
             btnAyar.Name = "btnAyar";
-            btnAyar.Size = new System.Drawing.Size(144, 121);
+            btnAyar.Size = new System.Drawing.Size(134, 121);
             btnAyar.TabIndex = 2;
             btnAyar.Text = "Ayarlar";
             btnAyar.Click += btnAyar_Click;
@@ -225,6 +236,7 @@ namespace QualeNo
             Controls.Add(labelControl1);
             Controls.Add(btnAyar);
             Controls.Add(btnSozlesmeler);
+            Controls.Add(btnFirmaEkleCikar);
             Controls.Add(btnDefterSaklama);
             Controls.Add(menuStrip1);
             Controls.Add(pbx_elrenorLogo);
@@ -252,6 +264,7 @@ namespace QualeNo
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LabelControl txt_dipnot;
         private DevExpress.XtraEditors.SimpleButton btnSozlesmeler;
+        private DevExpress.XtraEditors.SimpleButton btnFirmaEkleCikar;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem btnGibYukleme;
         public DevExpress.XtraEditors.LabelControl version;

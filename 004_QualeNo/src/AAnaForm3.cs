@@ -62,8 +62,7 @@ namespace QualeNo
                     // Turns the literal two characters \ and n from the dealer data into real line
                     // breaks; a null title becomes empty.
                     this.Text = bayi.Baslik?.Replace(@"\n", "\n") ?? "";
-                    // Unlike the title, a null AltNot is not guarded here.
-                    txt_dipnot.Text = bayi.AltNot.Replace(@"\n", "\n");
+                    txt_dipnot.Text = bayi.AltNot?.Replace(@"\n", "\n") ?? "";
                     // The image name is taken as relative to the executable's folder; a missing
                     // file leaves the designer logo in place.
                     var resimPath = Application.StartupPath +"/"+ bayi.Resim;

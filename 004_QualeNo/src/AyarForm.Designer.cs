@@ -46,6 +46,7 @@ namespace QualeNo
             checkOtoYukle = new DevExpress.XtraEditors.CheckEdit();
             checkOtoBasla = new DevExpress.XtraEditors.CheckEdit();
             txtKlasor = new TextBox();
+            btnKlasorSec = new Button();
             groupBox2 = new GroupBox();
             groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)checkOtoYukle.Properties).BeginInit();
@@ -244,13 +245,23 @@ namespace QualeNo
             txtKlasor.Size = new Size(255, 29);
             txtKlasor.TabIndex = 10;
             // 
+            // btnKlasorSec
+            // 
+            btnKlasorSec.Location = new Point(6, 56);
+            btnKlasorSec.Name = "btnKlasorSec";
+            btnKlasorSec.Size = new Size(120, 30);
+            btnKlasorSec.TabIndex = 11;
+            btnKlasorSec.Text = "Klasör Seç";
+            btnKlasorSec.Click += btnKlasorSec_Click;
+            // 
             // groupBox2
             // 
             groupBox2.Controls.Add(txtKlasor);
+            groupBox2.Controls.Add(btnKlasorSec);
             groupBox2.Font = new Font("Tahoma", 12.25F, FontStyle.Regular, GraphicsUnit.Point);
             groupBox2.Location = new Point(334, 99);
             groupBox2.Name = "groupBox2";
-            groupBox2.Size = new Size(267, 56);
+            groupBox2.Size = new Size(267, 95);
             groupBox2.TabIndex = 11;
             groupBox2.TabStop = false;
             groupBox2.Text = "Defter Dosya Yolu";
@@ -296,6 +307,7 @@ namespace QualeNo
         private DevExpress.XtraEditors.CheckEdit checkOtoYukle;
         private DevExpress.XtraEditors.CheckEdit checkOtoBasla;
         private TextBox txtKlasor;
+        private Button btnKlasorSec;
         private GroupBox groupBox2;
     }
 }

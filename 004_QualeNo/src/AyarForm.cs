@@ -29,6 +29,8 @@ namespace QualeNo
             {
                 Musavir.Klasor = openFile.SelectedPath;
                 Service.MusavirGuncelle(Musavir);
+                Ayarlar.Ayar["Klasor"] = openFile.SelectedPath;
+                txtKlasor.Text = openFile.SelectedPath;
             }
         }
 

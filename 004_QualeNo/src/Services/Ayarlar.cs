@@ -102,14 +102,14 @@ namespace QualeNo.Services
 
         public static void AddToStartup()
         {
-            RegistryKey regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+            RegistryKey regKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 
             regKey.SetValue(Application.ProductName, Application.ExecutablePath +" -a");
         }
 
         public static void RemoveFromStartup()
         {
-            RegistryKey regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+            RegistryKey regKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 
             regKey.DeleteValue(Application.ProductName, false);
         }

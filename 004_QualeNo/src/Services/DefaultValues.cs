@@ -2,7 +2,7 @@ namespace QualeNo.Services
 {
     public class DefaultValues
     {
-        public const string ServiceUrl = "https://books.example/api";
+        public static readonly string ServiceUrl = System.Environment.GetEnvironmentVariable("ELRENOR_DEFTER_URL") ?? "https://books.example/api";
         public const string RegistryKeyPath = @"Software\elrenor";
         public const string OtomatikYuklemeKey = "otomatikYukleme";
         public const string KlasorKey = "Klasor";

@@ -1,6 +1,4 @@
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using GalviNix.Common;
 using GalviNix.HizliService;
 using RestSharp;
@@ -35,7 +33,7 @@ namespace QualeNo.Services
             }
         }
         private static string roles;
-        public static RestClient Client { get; set; } = new RestClient("https://portal.example/api");
+        public static RestClient Client { get; set; } = new RestClient(Environment.GetEnvironmentVariable("ELRENOR_PORTAL_URL") ?? "https://portal.example/api");
 
         public static List<Bayi> BayiZinciri { get; set; }
 
@@ -345,7 +343,7 @@ namespace QualeNo.Services
                 {
                     var ds = item2.FiscalYearStart.ToDateTime();
                     var @do = item2.FiscalYearEnd.ToDateTime();
-                    if (ds.HasValue && @do.HasValue && ds < tarih && @do > tarih)
+                    if (ds.HasValue && @do.HasValue && ds <= tarih && @do >= tarih)
                     {
                         hizliDonem=item2; break;
                     }
@@ -384,7 +382,7 @@ namespace QualeNo.Services
                 FiscalYearEnd = donemBitis.ToString("yyyy-MM-dd"),
                 FiscalYearStart = donemBaslama.ToString("yyyy-MM-dd"),
                 IsAgent = false,
-                PeriodTypeId = PeriodTypes.Daily
+                PeriodTypeId = PeriodTypes.Normal
             });
 
             if (bakaldi.IsSucceeded)
@@ -514,7 +512,7 @@ namespace QualeNo.Services
                 token = value;
             }
         }
-        public static RestClient Client { get; set; } = new RestClient("https://portal.example/api");
+        public static RestClient Client { get; set; } = new RestClient(Environment.GetEnvironmentVariable("ELRENOR_PORTAL_URL") ?? "https://portal.example/api");
 
         private static RestRequest GetRequest(string path)
         {
@@ -598,7 +596,7 @@ namespace QualeNo.Services
             Kontrol(gunRes.Data, res);
             if (GuncellemeVar) ((Form)AAnaForm3.Current).FormClosing += new FormClosingEventHandler((a, b) =>
             {
-                Process.Start(Path.Combine(Application.StartupPath, "Elrenor.Guncelle.exe"), "change");
+                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "Elrenor.Guncelle.exe"), "change");
             });
         }
         private static void CommandEkle(string sil, string koy)
@@ -722,7 +720,7 @@ namespace QualeNo.Services
                 {
                     using (FileStream fs = new FileStream(local, FileMode.Create))
                     {
-                        fs.Write(dosya);
+                        fs.Write(dosya, 0, dosya.Length);
                         fs.Flush();
                         fs.Close();
                     }
@@ -736,7 +734,7 @@ namespace QualeNo.Services
         private static bool UygulamaIcinde(string path)
         {
             string baseDir = Path.GetFullPath(Application.StartupPath);
-            if (!baseDir.EndsWith(Path.DirectorySeparatorChar)) baseDir += Path.DirectorySeparatorChar;
+            if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString())) baseDir += Path.DirectorySeparatorChar;
             return Path.GetFullPath(path).StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
         }
         private static Klasor DirGetir(string basePath, string path)
