@@ -1,0 +1,46 @@
+using System.Reflection;
+using QualeNo.Services;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// What the tests share: the sign-in against the stand-in server that test.sh starts, and a
+    /// way to answer the message boxes that the forms show.
+    /// </summary>
+    static class Ortak
+    {
+        static bool girildi;
+
+        public static void GirisYap()
+        {
+            if (girildi) return;
+            var sonuc = Service.Login("musavir", "1234");
+            Assert.True(sonuc.Success, sonuc.Message);
+            girildi = true;
+        }
+
+        /// <summary>
+        /// Runs the action and closes each dialog that it opens (answering Yes/OK), giving back the
+        /// texts of those dialogs.
+        /// </summary>
+        public static List<string> Diyaloglarla(Action action)
+        {
+            var metinler = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    var alan = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    metinler.Add((string)alan?.GetValue(form) ?? form.Text);
+                    form.DialogResult = DialogResult.Yes;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return metinler;
+        }
+    }
+}
