@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Runtime.InteropServices;
 using QualeNo.Services;
 using Xunit;
 
@@ -41,6 +42,34 @@ namespace Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return metinler;
+        }
+
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        /// <summary>
+        /// Under Mono, Application.StartupPath is the folder of the command line's first item (the
+        /// test host's); this points it at a fresh folder of the test's until disposed.
+        /// </summary>
+        public sealed class ProgramKlasoru : IDisposable
+        {
+            readonly string[] eskiArgs = Environment.GetCommandLineArgs();
+            public readonly string Yol = Path.Combine(Path.GetTempPath(), "program-" + Guid.NewGuid().ToString("N"));
+
+            public ProgramKlasoru(string exe)
+            {
+                Directory.CreateDirectory(Yol);
+                var args = (string[])eskiArgs.Clone();
+                args[0] = Path.Combine(Yol, exe);
+                mono_runtime_set_main_args(args.Length, args);
+                Assert.Equal(Yol, Application.StartupPath);
+            }
+
+            public void Dispose()
+            {
+                mono_runtime_set_main_args(eskiArgs.Length, eskiArgs);
+                Directory.Delete(Yol, true);
+            }
         }
     }
 }

@@ -1,0 +1,94 @@
+using System.Reflection;
+using System.Threading;
+using Elrenor.Guncelle;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Güncelleyicinin (Elrenor.Guncelle) update ve change kipleri, Form1 üzerinden, ve yol kuralı.</summary>
+    [Collection("Guncelle")]
+    public class GuncelleTests : IDisposable
+    {
+        readonly Ortak.ProgramKlasoru programKlasoru = new Ortak.ProgramKlasoru("Elrenor.Guncelle.exe");
+        string klasor => programKlasoru.Yol;
+
+        public void Dispose()
+        {
+            GuncellemeUpdateService.Log = null;
+            programKlasoru.Dispose();
+        }
+
+        static List<string[]> Satirlar(Form1 form) =>
+            ((ListView)typeof(Form1).GetField("listView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Items
+                .Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList();
+
+        static void Bekle(Func<bool> kosul)
+        {
+            for (var son = DateTime.Now.AddSeconds(30); !kosul() && DateTime.Now < son; Thread.Sleep(50))
+                Application.DoEvents();
+            Assert.True(kosul());
+        }
+
+        [Fact]
+        public void GuncellemeKipiYeniVeDegisenDosyalariIndirirAyniyiIndirmez()
+        {
+            // Sunucuda tek seferlik klasör: yeni, alt klasörde yeni, değişmiş ve aynı dosya.
+            var ek = Guid.NewGuid().ToString("N");
+            string yeni = ek + "/y.txt", altDosya = ek + "/alt/i.txt", degisen = ek + "/d.txt", ayni = ek + "/a.txt";
+            var sunucu = Path.Combine(Environment.GetEnvironmentVariable("UPDATES_ROOT"), "elrenor");
+            Directory.CreateDirectory(Path.Combine(sunucu, ek, "alt"));
+            Directory.CreateDirectory(Path.Combine(klasor, ek));
+            foreach (var (yer, ad, icerik) in new[] { (sunucu, yeni, "yeni"), (sunucu, altDosya, "alt"), (sunucu, degisen, "v2"), (sunucu, ayni, "ayni"), (klasor, degisen, "v1"), (klasor, ayni, "ayni") })
+                File.WriteAllText(Path.Combine(yer, ad), icerik);
+            try
+            {
+                Program.Mode = "update";
+                using var form = new Form1();
+                var metinler = Ortak.Diyaloglarla(() => { form.Show(); Bekle(() => form.ControlBox); });
+
+                Assert.Equal(new[] { "Güncelleme Tamamlandı" }, metinler);
+                Assert.Equal(new[] { "yeni", "alt", "v2" }, new[] { yeni, altDosya, degisen }.Select(d => File.ReadAllText(Path.Combine(klasor, d))));
+                var satirlar = Satirlar(form).Where(s => s[0].Contains(ek)).ToList();
+                Assert.Equal(new[] { yeni, altDosya, degisen, ayni }.OrderBy(d => d), satirlar.Where(s => s[1] == "Kontrol").Select(s => s[0]).OrderBy(d => d));
+                Assert.Equal(new[] { yeni, altDosya, degisen }.Select(d => Path.Combine(klasor, d)).OrderBy(d => d), satirlar.Where(s => s[1] == "İndir").Select(s => s[0]).OrderBy(d => d));
+            }
+            finally { Directory.Delete(Path.Combine(sunucu, ek), true); }
+        }
+
+        [Fact]
+        public void DegisimKipiTempDosyalariniYerineKoyar()
+        {
+            Directory.CreateDirectory(Path.Combine(klasor, "Temp", "alt"));
+            foreach (var (ad, icerik) in new[] { ("a.txt", "eski"), ("Temp/a.txt", "yeni"), ("Temp/alt/b.txt", "alt") })
+                File.WriteAllText(Path.Combine(klasor, ad), icerik);
+            Program.Mode = "change";
+            Program.StartProgram = false;
+
+            // Program.Main gibi kendi iş parçacığında: Application.Exit'in WM_QUIT'i başka diyaloğu kapatmasın.
+            var form = new Form1();
+            var ip = new Thread(() => Application.Run(form));
+            ip.SetApartmentState(ApartmentState.STA);
+            var metinler = Ortak.Diyaloglarla(() => { ip.Start(); Bekle(() => !ip.IsAlive); });
+
+            Assert.Equal(new[] { "elrenornet.exe Bulunamadı" }, metinler);
+            Assert.Equal(new[] { "yeni", "alt" }, new[] { "a.txt", "alt/b.txt" }.Select(d => File.ReadAllText(Path.Combine(klasor, d))));
+            Assert.False(Directory.Exists(Path.Combine(klasor, "Temp")));
+            var satirlar = Satirlar(form);
+            foreach (var d in new[] { "a.txt", "b.txt" })
+                Assert.Contains(satirlar, s => s[0] == d && s[1] == "Copy" && s[2] == "Başarılı");
+        }
+
+        [Theory]
+        [InlineData("alt/x.dll", true)]
+        [InlineData("../x.dll", false)]
+        [InlineData("../{0}-eski/x.dll", false)]
+        public void YalnizProgramKlasorundekiYolKabulEdilir(string yol, bool kabul)
+        {
+            var yontem = typeof(GuncellemeUpdateService).GetMethod("UygulamaKlasorundeMi", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Equal(kabul, yontem.Invoke(null, new object[] { Path.Combine(klasor, string.Format(yol, Path.GetFileName(klasor))) }));
+        }
+    }
+
+    [CollectionDefinition("Guncelle", DisableParallelization = true)]
+    public class GuncelleKoleksiyonu { }
+}

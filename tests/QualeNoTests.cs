@@ -1,0 +1,249 @@
+using System.IO.Compression;
+using System.Reflection;
+using ElreNor.Common;
+using GalviNix.Common;
+using GalviNix.HizliService;
+using QualeNo;
+using QualeNo.Services;
+using Xunit;
+
+// The forms and the services' static state are shared, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    static class Veri
+    {
+        static readonly Random rnd = new Random();
+        public static string YeniVkn() => "7" + rnd.Next(100000000, 999999999);
+        public static string GeciciKlasor() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        public static object Alan(object o, string ad) => o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        public static object Cagir(object o, string ad, params object[] args) => o.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        public static Mukellef Mukellef(string vkn) => Service.Mukellefler().Data.Single(m => m.VKN == vkn);
+        public static Mukellef YeniMukellef()
+        {
+            var vkn = YeniVkn();
+            Assert.True(Service.MukellefEkle(new Mukellef { VKN = vkn, FirmaAdi = "Deneme " + vkn }).Success);
+            return Mukellef(vkn);
+        }
+    }
+
+    /// <summary>Sign-in and the update check against the stand-in (issue 6).</summary>
+    public class GirisVeGuncellemeTestleri
+    {
+        [Fact]
+        public void YanlisParolaReddedilirDogrusuTokenBayiVeRolVerir()
+        {
+            var red = Service.Login("musavir", "yanlis");
+            Assert.False(red.Success);
+            Assert.False(string.IsNullOrEmpty(red.Message));
+
+            var giris = Service.Login("musavir", "1234");
+            Assert.True(giris.Success, giris.Message);
+            Assert.False(string.IsNullOrEmpty(Service.Token));
+            Assert.Equal("Marmara Mali Çözümler", Service.BayiZinciri.Last().Baslik);
+            Assert.Contains("gibyukleme", Service.Roles);
+        }
+
+        [Fact]
+        public void GuncelleYeniDosyayiIndirirDegiseniDegistirir()
+        {
+            var sunucu = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("UPDATES_ROOT"), "elrenor")).FullName;
+            string yeni = "yeni-" + Guid.NewGuid().ToString("N") + ".txt", degisen = "degisen-" + Guid.NewGuid().ToString("N") + ".txt";
+            File.WriteAllText(Path.Combine(sunucu, yeni), "yeni");
+            File.WriteAllText(Path.Combine(sunucu, degisen), "B");
+            using var program = new Ortak.ProgramKlasoru("elrenornet.exe");
+            File.WriteAllText(Path.Combine(program.Yol, degisen), "A");
+            try
+            {
+                using (new AAnaForm3())
+                    UpdateService.Guncelle();
+                Assert.Equal("yeni", File.ReadAllText(Path.Combine(program.Yol, yeni)));
+                Assert.Equal("B", File.ReadAllText(Path.Combine(program.Yol, degisen)));
+                Assert.True(UpdateService.GuncellemeVar);
+            }
+            finally
+            {
+                File.Delete(Path.Combine(sunucu, yeni));
+                File.Delete(Path.Combine(sunucu, degisen));
+            }
+        }
+    }
+
+    /// <summary>The rules of MukellefDonemKontrol and MukelleflerDonem (issue 6).</summary>
+    public class DonemKurallariTestleri
+    {
+        [Fact]
+        public void DonemIlkVeSonGunuKapsarSonrasiniKapsamaz()
+        {
+            var m = new Mukellef { VKN = "2345678901", WSKullanici = "karadeniz.ws", WSParola = "ws2345" };
+            Assert.NotNull(Service.MukellefDonemKontrol(m, new DateTime(2024, 1, 1)).Data);
+            Assert.NotNull(Service.MukellefDonemKontrol(m, new DateTime(2024, 12, 31)).Data);
+            var sonra = Service.MukellefDonemKontrol(m, new DateTime(2025, 1, 1));
+            Assert.True(sonra.Success);
+            Assert.Null(sonra.Data);
+        }
+
+        [Fact]
+        public void DonemVerilmezseSunucuyaSorulmaz()
+        {
+            var sonuc = Service.MukelleflerDonem(0, 0);
+            Assert.False(sonuc.Success);
+            Assert.Null(sonuc.Message);
+        }
+    }
+
+    /// <summary>SaklamaForm's upload of the ledger folder (issue 7).</summary>
+    public class SaklamaFormTestleri
+    {
+        public SaklamaFormTestleri() => Ortak.GirisYap();
+
+        [Fact]
+        public void DonemDosyalariniSaklarSaklananiAtlarBilinmeyenVknyiBirakir()
+        {
+            var m = Veri.YeniMukellef();
+            var klasor = Veri.GeciciKlasor();
+            var alt = Directory.CreateDirectory(Path.Combine(klasor, "alt")).FullName;
+            File.WriteAllText(Path.Combine(klasor, m.VKN + "-203203-Y-000001.zip"), "y");
+            File.WriteAllText(Path.Combine(alt, m.VKN + "-203203-K-000001.zip"), "k");
+            File.WriteAllText(Path.Combine(alt, m.VKN + "-203204-Y-000001.zip"), "n");
+            File.WriteAllText(Path.Combine(klasor, Veri.YeniVkn() + "-203203-Y-000001.zip"), "x");
+
+            Assert.Equal(2, SaklamaForm.DefterleriYukle(klasor, 2032, 3));
+            var saklanan = DefterService.DefterListele(m.VKN, "2032", "03").Data.Select(d => d.DosyaAdi).OrderBy(a => a);
+            Assert.Equal(new[] { m.VKN + "-203203-K-000001", m.VKN + "-203203-Y-000001" }, saklanan);
+            var satir = Service.MukelleflerDonem(2032, 3).Data.Single(v => v.VKN == m.VKN);
+            Assert.Equal(SaklamaDurum.Basarili, satir.SaklamaDurum);
+            Assert.Equal(2, satir.Dosyalar.Count);
+            Assert.Equal("Green", satir.Renk);
+
+            Assert.Equal(0, SaklamaForm.DefterleriYukle(klasor, 2032, 3));
+            Assert.Equal(1, SaklamaForm.DefterleriYukle(klasor));
+            Assert.Single(DefterService.DefterListele(m.VKN, "2032", "04").Data);
+        }
+    }
+
+    /// <summary>MukellefForm's save and SaklananListeForm's download (issue 8).</summary>
+    public class MukellefTestleri
+    {
+        public MukellefTestleri() => Ortak.GirisYap();
+
+        static List<string> Kaydet(MukellefForm form, string vkn, string firma)
+        {
+            ((TextBox)Veri.Alan(form, "txtVKN")).Text = vkn;
+            ((TextBox)Veri.Alan(form, "txtFirmaAdi")).Text = firma;
+            return Ortak.Diyaloglarla(() => Veri.Cagir(form, "btnKaydet_Click", form, EventArgs.Empty));
+        }
+
+        [Fact]
+        public void KaydetEklerAyniVknyiEklemezDuzenlemeyiKaydeder()
+        {
+            var vkn = Veri.YeniVkn();
+            using (var form = new MukellefForm())
+                Assert.Contains("Kaydedildi", Kaydet(form, vkn, "Ekli"));
+            Assert.Equal("Ekli", Veri.Mukellef(vkn).FirmaAdi);
+
+            using (var form = new MukellefForm())
+                Assert.DoesNotContain("Kaydedildi", Kaydet(form, vkn, "Ikinci"));
+
+            using (var form = new MukellefForm { Mukellef = Veri.Mukellef(vkn), Duzenle = true })
+            {
+                form.Show();
+                Assert.Contains("Kaydedildi", Kaydet(form, ((TextBox)Veri.Alan(form, "txtVKN")).Text, "Duzenli"));
+            }
+            Assert.Equal("Duzenli", Veri.Mukellef(vkn).FirmaAdi);
+        }
+
+        [Fact]
+        public void IndirYilKlasorunuAyVeDosyalariylaYazar()
+        {
+            var m = Veri.YeniMukellef();
+            var icerik = new byte[] { 1, 2, 3, 250 };
+            Assert.True(DefterService.DefterGonder(m, new DefterDosya
+            {
+                MukellefId = m.Id, VKN = m.VKN, Yil = "2033", Ay = "05",
+                DosyaAdi = m.VKN + "-203305-Y-000001", DosyaFormat = "zip", Dosya = Convert.ToBase64String(icerik)
+            }).Success);
+
+            var klasor = Veri.GeciciKlasor();
+            using (var form = new SaklananListeForm())
+            {
+                form.Listele(m.Id);
+                var yil = ((List<DefterHiyerarsi>)((DevExpress.XtraGrid.GridControl)Veri.Alan(form, "gridControl1")).DataSource).Single();
+                Assert.Equal("2033", yil.Adi);
+                Veri.Cagir(form, "DefterIndir", klasor, yil);
+            }
+            Assert.Equal(icerik, File.ReadAllBytes(Path.Combine(klasor, "2033", "05", m.VKN + "-203305-Y-000001.zip")));
+        }
+    }
+
+    /// <summary>MukellefSozlesmeleriForm's list of contracts (issue 9).</summary>
+    public class SozlesmeTestleri
+    {
+        public SozlesmeTestleri() => Ortak.GirisYap();
+
+        [Fact]
+        public void FormGonderilenVeImzalananSozlesmeleriListeler()
+        {
+            using (var form = new MukellefSozlesmeleriForm())
+            {
+                form.Show();
+                var satirlar = (List<MukellefSozlesmeView>)((DevExpress.XtraGrid.GridControl)Veri.Alan(form, "gridControl1")).DataSource;
+                Assert.Contains(satirlar, s => s.SozlesmeDurumAdi == "Gönderildi");
+                Assert.Contains(satirlar, s => s.SozlesmeDurumAdi == "İmzalandı");
+            }
+        }
+    }
+
+    /// <summary>GibYuklemeForm's send and state query through the integrator (issue 10).</summary>
+    public class GibYuklemeTestleri
+    {
+        public GibYuklemeTestleri() => Ortak.GirisYap();
+
+        static string Paket(string vkn, int yil)
+        {
+            var yol = Path.Combine(Veri.GeciciKlasor(), $"{vkn}-{yil}01-Y-000001.zip");
+            using (var zip = new ZipArchive(File.Create(yol), ZipArchiveMode.Create))
+            using (var w = new StreamWriter(zip.CreateEntry($"{vkn}-{yil}01-Y-000001.xml").Open()))
+                w.Write("<defter/>");
+            return yol;
+        }
+
+        [Fact]
+        public void GonderDonemAcarSorguTamamlarIkinciGonderimDonemiBulur()
+        {
+            var m = Veri.Mukellef("1234567890");
+            var yol = Paket(m.VKN, 2031);
+            var ad = Path.GetFileNameWithoutExtension(yol);
+            Assert.True(DefterService.DefterGonder(m, new DefterDosya
+            {
+                MukellefId = m.Id, VKN = m.VKN, Yil = "2031", Ay = "01", DosyaAdi = ad, DosyaFormat = "zip",
+                Dosya = Convert.ToBase64String(File.ReadAllBytes(yol))
+            }).Success);
+
+            var g = GibYuklemeForm.Gonder(m, 2031, 1, yol);
+            Assert.False(string.IsNullOrEmpty(g.ProcessId), g.Aciklama);
+            Assert.NotNull(Service.MukellefDonemKontrol(m, new DateTime(2031, 6, 1)).Data);
+            GibYuklemeForm.DurumSorgula(g);
+            Assert.Equal("İşleniyor", g.Durum);
+            GibYuklemeForm.DurumSorgula(g);
+            Assert.Equal("Başarıyla\u00A0Tamamlandı", g.Durum);
+            Assert.Contains(ad + ".xml", g.Defterler);
+            Assert.Equal((int)SaklamaDurum.Basarili, DefterService.DefterListele(m.VKN, "2031", "01").Data.Single(d => d.DosyaAdi == ad).GibDurum);
+
+            Assert.False(string.IsNullOrEmpty(GibYuklemeForm.Gonder(m, 2031, 1, yol).ProcessId));
+            var entegrator = new HizliBilisimProvider { VKN = m.VKN, UserName = m.WSKullanici, Password = m.WSParola };
+            Assert.Single(entegrator.DefterDonemleriOku().Donemler, d => d.FiscalYearStart.StartsWith("2031"));
+        }
+
+        [Fact]
+        public void YanlisWsParolasiGonderimiReddeder()
+        {
+            var m = Veri.Mukellef("3456789012");
+            m.WSParola = "yanlis";
+            var g = GibYuklemeForm.Gonder(m, 2030, 1, Paket(m.VKN, 2030));
+            Assert.True(string.IsNullOrEmpty(g.ProcessId));
+            Assert.Contains("Dönemler Kontrol Edilemedi", g.Aciklama);
+        }
+    }
+}
