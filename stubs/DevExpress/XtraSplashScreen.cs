@@ -46,12 +46,6 @@ namespace DevExpress.XtraSplashScreen
             waitForm?.Refresh();
         }
 
-        public void SetWaitFormDescription(string description)
-        {
-            (waitForm as WaitForm)?.SetDescription(description);
-            waitForm?.Refresh();
-        }
-
         public void CloseWaitForm()
         {
             if (waitForm == null)
