@@ -32,13 +32,13 @@ namespace Tests
         [Fact]
         public void GuncellemeKipiYeniVeDegisenDosyalariIndirirAyniyiIndirmez()
         {
-            // Sunucuda tek seferlik klasör: yeni, alt klasörde yeni, değişmiş ve aynı dosya.
+            // Sunucuda tek seferlik klasör: yeni, alt klasörde yeni, değişmiş ve aynı dosya; alt klasörde değişmiş kendi dll'i.
             var ek = Guid.NewGuid().ToString("N");
-            string yeni = ek + "/y.txt", altDosya = ek + "/alt/i.txt", degisen = ek + "/d.txt", ayni = ek + "/a.txt";
+            string yeni = ek + "/y.txt", altDosya = ek + "/alt/i.txt", degisen = ek + "/d.txt", ayni = ek + "/a.txt", dll = ek + "/alt/Elrenor.Guncelle.Ek.dll";
             var sunucu = Path.Combine(Environment.GetEnvironmentVariable("UPDATES_ROOT"), "elrenor");
             Directory.CreateDirectory(Path.Combine(sunucu, ek, "alt"));
-            Directory.CreateDirectory(Path.Combine(klasor, ek));
-            foreach (var (yer, ad, icerik) in new[] { (sunucu, yeni, "yeni"), (sunucu, altDosya, "alt"), (sunucu, degisen, "v2"), (sunucu, ayni, "ayni"), (klasor, degisen, "v1"), (klasor, ayni, "ayni") })
+            Directory.CreateDirectory(Path.Combine(klasor, ek, "alt"));
+            foreach (var (yer, ad, icerik) in new[] { (sunucu, yeni, "yeni"), (sunucu, altDosya, "alt"), (sunucu, degisen, "v2"), (sunucu, ayni, "ayni"), (sunucu, dll, "v2"), (klasor, degisen, "v1"), (klasor, ayni, "ayni"), (klasor, dll, "v1") })
                 File.WriteAllText(Path.Combine(yer, ad), icerik);
             try
             {
@@ -47,10 +47,10 @@ namespace Tests
                 var metinler = Ortak.Diyaloglarla(() => { form.Show(); Bekle(() => form.ControlBox); });
 
                 Assert.Equal(new[] { "Güncelleme Tamamlandı" }, metinler);
-                Assert.Equal(new[] { "yeni", "alt", "v2" }, new[] { yeni, altDosya, degisen }.Select(d => File.ReadAllText(Path.Combine(klasor, d))));
+                Assert.Equal(new[] { "yeni", "alt", "v2", "v1", "v2" }, new[] { yeni, altDosya, degisen, dll, "Temp/" + dll }.Select(d => File.ReadAllText(Path.Combine(klasor, d))));
                 var satirlar = Satirlar(form).Where(s => s[0].Contains(ek)).ToList();
-                Assert.Equal(new[] { yeni, altDosya, degisen, ayni }.OrderBy(d => d), satirlar.Where(s => s[1] == "Kontrol").Select(s => s[0]).OrderBy(d => d));
-                Assert.Equal(new[] { yeni, altDosya, degisen }.Select(d => Path.Combine(klasor, d)).OrderBy(d => d), satirlar.Where(s => s[1] == "İndir").Select(s => s[0]).OrderBy(d => d));
+                Assert.Equal(new[] { yeni, altDosya, degisen, ayni, dll }.OrderBy(d => d), satirlar.Where(s => s[1] == "Kontrol").Select(s => s[0]).OrderBy(d => d));
+                Assert.Equal(new[] { yeni, altDosya, degisen, "Temp/" + dll }.Select(d => Path.Combine(klasor, d)).OrderBy(d => d), satirlar.Where(s => s[1] == "İndir").Select(s => s[0]).OrderBy(d => d));
             }
             finally { Directory.Delete(Path.Combine(sunucu, ek), true); }
         }
@@ -59,7 +59,8 @@ namespace Tests
         public void DegisimKipiTempDosyalariniYerineKoyar()
         {
             Directory.CreateDirectory(Path.Combine(klasor, "Temp", "alt"));
-            foreach (var (ad, icerik) in new[] { ("a.txt", "eski"), ("Temp/a.txt", "yeni"), ("Temp/alt/b.txt", "alt") })
+            Directory.CreateDirectory(Path.Combine(klasor, "alt"));
+            foreach (var (ad, icerik) in new[] { ("a.txt", "eski"), ("alt/b.txt", "eski"), ("Temp/a.txt", "yeni"), ("Temp/alt/b.txt", "alt") })
                 File.WriteAllText(Path.Combine(klasor, ad), icerik);
             Program.Mode = "change";
             Program.StartProgram = false;

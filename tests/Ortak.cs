@@ -23,9 +23,9 @@ namespace Tests
 
         /// <summary>
         /// Runs the action and closes each dialog that it opens (answering Yes/OK), giving back the
-        /// texts of those dialogs.
+        /// texts of those dialogs; a dialog for which doldur answers true is left open that time.
         /// </summary>
-        public static List<string> Diyaloglarla(Action action)
+        public static List<string> Diyaloglarla(Action action, Func<Form, bool> doldur = null)
         {
             var metinler = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -33,6 +33,7 @@ namespace Tests
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
+                    if (doldur?.Invoke(form) == true) continue;
                     var alan = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     metinler.Add((string)alan?.GetValue(form) ?? form.Text);
                     form.DialogResult = DialogResult.Yes;

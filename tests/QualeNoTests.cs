@@ -52,20 +52,29 @@ namespace Tests
             string yeni = "yeni-" + Guid.NewGuid().ToString("N") + ".txt", degisen = "degisen-" + Guid.NewGuid().ToString("N") + ".txt";
             File.WriteAllText(Path.Combine(sunucu, yeni), "yeni");
             File.WriteAllText(Path.Combine(sunucu, degisen), "B");
+            // Alt klasörde değişmiş dll, Temp'e programdaki yoluyla konur.
+            var dll = Path.Combine("tr-" + Guid.NewGuid().ToString("N"), "x.resources.dll");
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(sunucu, dll)));
+            File.WriteAllText(Path.Combine(sunucu, dll), "B");
             using var program = new Ortak.ProgramKlasoru("elrenornet.exe");
             File.WriteAllText(Path.Combine(program.Yol, degisen), "A");
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(program.Yol, dll)));
+            File.WriteAllText(Path.Combine(program.Yol, dll), "A");
             try
             {
                 using (new AAnaForm3())
                     UpdateService.Guncelle();
                 Assert.Equal("yeni", File.ReadAllText(Path.Combine(program.Yol, yeni)));
                 Assert.Equal("B", File.ReadAllText(Path.Combine(program.Yol, degisen)));
+                Assert.Equal("A", File.ReadAllText(Path.Combine(program.Yol, dll)));
+                Assert.Equal("B", File.ReadAllText(Path.Combine(program.Yol, "Temp", dll)));
                 Assert.True(UpdateService.GuncellemeVar);
             }
             finally
             {
                 File.Delete(Path.Combine(sunucu, yeni));
                 File.Delete(Path.Combine(sunucu, degisen));
+                Directory.Delete(Path.GetDirectoryName(Path.Combine(sunucu, dll)), true);
             }
         }
     }
@@ -138,9 +147,23 @@ namespace Tests
         [Fact]
         public void KaydetEklerAyniVknyiEklemezDuzenlemeyiKaydeder()
         {
+            // Ekle, programdaki gibi MukelleflerForm'dan: kapanan diyalog atılmış olmalı, bir toplama süreci düşürmemeli.
             var vkn = Veri.YeniVkn();
-            using (var form = new MukellefForm())
-                Assert.Contains("Kaydedildi", Kaydet(form, vkn, "Ekli"));
+            MukellefForm diyalog = null;
+            using (var liste = new MukelleflerForm())
+                Assert.Contains("Kaydedildi", Ortak.Diyaloglarla(() => Veri.Cagir(liste, "btnEkle_Click", liste, EventArgs.Empty), form =>
+                {
+                    if (form is not MukellefForm m || m == diyalog) return false;
+                    diyalog = m;
+                    ((TextBox)Veri.Alan(form, "txtVKN")).Text = vkn;
+                    ((TextBox)Veri.Alan(form, "txtFirmaAdi")).Text = "Ekli";
+                    form.BeginInvoke(new Action(() => Veri.Cagir(form, "btnKaydet_Click", form, EventArgs.Empty)));
+                    return true;
+                }));
+            Assert.True(diyalog.IsDisposed);
+            diyalog = null;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Assert.Equal("Ekli", Veri.Mukellef(vkn).FirmaAdi);
 
             using (var form = new MukellefForm())
@@ -234,6 +257,19 @@ namespace Tests
             Assert.False(string.IsNullOrEmpty(GibYuklemeForm.Gonder(m, 2031, 1, yol).ProcessId));
             var entegrator = new HizliBilisimProvider { VKN = m.VKN, UserName = m.WSKullanici, Password = m.WSParola };
             Assert.Single(entegrator.DefterDonemleriOku().Donemler, d => d.FiscalYearStart.StartsWith("2031"));
+        }
+
+        [Fact]
+        public void KapaliDonemYenidenAcilipGonderilir()
+        {
+            var m = Veri.Mukellef("3456789012");
+            Assert.True(Service.DonemOlustur(m, new DateTime(2028, 1, 1), new DateTime(2028, 12, 31)).Success);
+            Assert.True(Service.DonemleriKapat(m).Success);
+
+            var g = GibYuklemeForm.Gonder(m, 2028, 3, Paket(m.VKN, 2028));
+            Assert.False(string.IsNullOrEmpty(g.ProcessId), g.Aciklama);
+            var entegrator = new HizliBilisimProvider { VKN = m.VKN, UserName = m.WSKullanici, Password = m.WSParola };
+            Assert.True(Assert.Single(entegrator.DefterDonemleriOku().Donemler, d => d.FiscalYearStart.StartsWith("2028")).IsActive);
         }
 
         [Fact]

@@ -142,7 +142,7 @@ namespace Elrenor.Guncelle
                         if (lFile.Hash != item.Hash)
                         {
                             var path = Path.Combine(item.Path);
-                            var tempFile = Path.Combine(tempPath, item.Path);
+                            var tempFile = Path.Combine(TempPath, item.Path);
                             var oldpath = Path.Combine(Application.StartupPath, item.Path);
                             var ext = Path.GetExtension(item.Path);
                             try
@@ -173,7 +173,7 @@ namespace Elrenor.Guncelle
                         if (lFile.Vers != item.Vers)
                         {
                             var path = Path.Combine(item.Path);
-                            var tempFile = Path.Combine(tempPath, item.Path);
+                            var tempFile = Path.Combine(TempPath, item.Path);
                             var oldpath = Path.Combine(Application.StartupPath, item.Path);
                             var ext = Path.GetExtension(item.Path);
                             try

@@ -63,8 +63,8 @@ namespace QualeNo
 
         /// <summary>
         /// Sends a ledger package of the taxpayer's period through the integrator, first creating
-        /// the fiscal year there when no period covers the month, and records the answer on the
-        /// stored file of that name.
+        /// the fiscal year there when no period covers the month, or opening it again when it is
+        /// closed, and records the answer on the stored file of that name.
         /// </summary>
         public static GibGonderim Gonder(Mukellef mukellef, int yil, int ay, string dosyaYolu)
         {
@@ -82,9 +82,11 @@ namespace QualeNo
                 gonderim.Aciklama = kontrol.Message;
                 return gonderim;
             }
-            if (kontrol.Data == null)
+            if (kontrol.Data == null || !kontrol.Data.IsActive)
             {
-                var donem = Service.DonemOlustur(mukellef, new DateTime(yil, 1, 1), new DateTime(yil, 12, 31));
+                var donem = kontrol.Data == null
+                    ? Service.DonemOlustur(mukellef, new DateTime(yil, 1, 1), new DateTime(yil, 12, 31))
+                    : Service.DonemAc(mukellef, tarih);
                 if (!donem.Success)
                 {
                     gonderim.Aciklama = donem.Message;

@@ -40,7 +40,8 @@ namespace QualeNo
 
         private void btnEkle_Click(object sender, EventArgs e)
         {
-            new MukellefForm().ShowDialog();
+            using (var form = new MukellefForm())
+                form.ShowDialog();
             Listele();
         }
 
@@ -48,7 +49,8 @@ namespace QualeNo
         {
             var mukellef = SeciliMukellef();
             if (mukellef == null) return;
-            new MukellefForm() { Mukellef = mukellef, Duzenle = true }.ShowDialog();
+            using (var form = new MukellefForm() { Mukellef = mukellef, Duzenle = true })
+                form.ShowDialog();
             Listele();
         }
 

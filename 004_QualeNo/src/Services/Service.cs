@@ -453,9 +453,31 @@ namespace QualeNo.Services
             her.VKN = mukellef.VKN;
             her.UserName = mukellef.WSKullanici;
             her.Password = mukellef.WSParola;
-           
-
-            return null;
+            var kontrol = MukellefDonemKontrol(mukellef, donem);
+            if (!kontrol.Success || kontrol.Data == null) return new Result<bool>()
+            {
+                Success = false,
+                Data = false,
+                Message = kontrol.Message ?? "Dönem Bulunamadı"
+            };
+            var bakaldi = her.DefterDonemAc(kontrol.Data.FiscalYearId.ToString());
+            if (bakaldi.IsSucceeded)
+            {
+                return new Result<bool>()
+                {
+                    Success = true,
+                    Data = true
+                };
+            }
+            else
+            {
+                return new Result<bool>()
+                {
+                    Success = false,
+                    Data = false,
+                    Message = "Dönem Açılamadı :" + bakaldi.Message
+                };
+            }
         }
         public static Result<bool> DonemBul(Mukellef mukellef, DateTime donem)
         {
@@ -596,7 +618,7 @@ namespace QualeNo.Services
             Kontrol(gunRes.Data, res);
             if (GuncellemeVar) ((Form)AAnaForm3.Current).FormClosing += new FormClosingEventHandler((a, b) =>
             {
-                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "Elrenor.Guncelle.exe"), "change");
+                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "Elrenor.Guncelle.exe"), "change true");
             });
         }
         private static void CommandEkle(string sil, string koy)
@@ -629,7 +651,7 @@ namespace QualeNo.Services
                         if (dosyabilgi.Hash != item.Hash)
                         {
                             var path = Path.Combine(item.Path);
-                            var p = Path.Combine(tempPath, item.Path);
+                            var p = Path.Combine(TempPath, item.Path);
                             var local2 = Path.Combine(Application.StartupPath, item.Path);
                             var ext = Path.GetExtension(item.Path);
                             try
@@ -658,7 +680,7 @@ namespace QualeNo.Services
                         if (dosyabilgi.Vers != item.Vers)
                         {
                             var path = Path.Combine(item.Path);
-                            var p = Path.Combine(tempPath, item.Path);
+                            var p = Path.Combine(TempPath, item.Path);
                             var local2 = Path.Combine(Application.StartupPath, item.Path);
                             var ext = Path.GetExtension(item.Path);
                             try
