@@ -16,28 +16,28 @@ public sealed class SaklamaEntegrator : ISaklamaEntegrator
 
     public Result<int> DefterSakla(Mukellef mukellef, DefterDosya defterDosya)
     {
-        if (mukellef == null) return Hata("Mükellef bilgisi yok.");
-        if (defterDosya == null) return Hata("Defter dosyası yok.");
-        if (string.IsNullOrWhiteSpace(defterDosya.Dosya)) return Hata("Dosya içeriği boş.");
+        if (mukellef == null) return Sonuc.Hata<int>("Mükellef bilgisi yok.");
+        if (defterDosya == null) return Sonuc.Hata<int>("Defter dosyası yok.");
+        if (string.IsNullOrWhiteSpace(defterDosya.Dosya)) return Sonuc.Hata<int>("Dosya içeriği boş.");
         try
         {
             Convert.FromBase64String(defterDosya.Dosya);
         }
         catch (FormatException)
         {
-            return Hata("Dosya içeriği base64 değil.");
+            return Sonuc.Hata<int>("Dosya içeriği base64 değil.");
         }
         if (!int.TryParse(defterDosya.Yil?.Trim(), out var yil) || yil < 1900 || yil > 9999)
-            return Hata("Yıl geçersiz: " + defterDosya.Yil);
+            return Sonuc.Hata<int>("Yıl geçersiz: " + defterDosya.Yil);
         if (!int.TryParse(defterDosya.Ay?.Trim(), out var ay) || ay < 1 || ay > 12)
-            return Hata("Ay geçersiz: " + defterDosya.Ay);
+            return Sonuc.Hata<int>("Ay geçersiz: " + defterDosya.Ay);
         if (!string.IsNullOrEmpty(defterDosya.VKN) && defterDosya.VKN != mukellef.VKN)
-            return Hata($"Dosyanın VKN'si ({defterDosya.VKN}) mükellefinkiyle ({mukellef.VKN}) uyuşmuyor.");
+            return Sonuc.Hata<int>($"Dosyanın VKN'si ({defterDosya.VKN}) mükellefinkiyle ({mukellef.VKN}) uyuşmuyor.");
 
         // Name without extension in DosyaAdi, extension without its dot in DosyaFormat.
         var adi = defterDosya.DosyaAdi?.Trim();
         var format = defterDosya.DosyaFormat?.Trim().TrimStart('.');
-        if (string.IsNullOrEmpty(adi)) return Hata("Dosya adı boş.");
+        if (string.IsNullOrEmpty(adi)) return Sonuc.Hata<int>("Dosya adı boş.");
         if (string.IsNullOrEmpty(format) && Path.HasExtension(adi))
         {
             format = Path.GetExtension(adi).TrimStart('.');
@@ -66,10 +66,7 @@ public sealed class SaklamaEntegrator : ISaklamaEntegrator
         lock (store.Sync)
         {
             var id = store.DosyaEkle(kayit);
-            return new Result<int> { Success = true, Data = id, Message = "Saklandı: " + Store.TamAd(kayit) };
+            return Sonuc.Tamam(id, "Saklandı: " + Store.TamAd(kayit));
         }
     }
-
-    static Result<int> Hata(string mesaj) =>
-        new() { Success = false, Message = mesaj, Errors = new List<string> { mesaj } };
 }
