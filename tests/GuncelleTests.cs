@@ -44,15 +44,42 @@ namespace Tests
             {
                 Program.Mode = "update";
                 using var form = new Form1();
+                // Form yalnız kendi iş parçacığında değişmeli: iş parçacıkları arası denetim açık.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 var metinler = Ortak.Diyaloglarla(() => { form.Show(); Bekle(() => form.ControlBox); });
 
                 Assert.Equal(new[] { "Güncelleme Tamamlandı" }, metinler);
                 Assert.Equal(new[] { "yeni", "alt", "v2", "v1", "v2" }, new[] { yeni, altDosya, degisen, dll, "Temp/" + dll }.Select(d => File.ReadAllText(Path.Combine(klasor, d))));
                 var satirlar = Satirlar(form).Where(s => s[0].Contains(ek)).ToList();
                 Assert.Equal(new[] { yeni, altDosya, degisen, ayni, dll }.OrderBy(d => d), satirlar.Where(s => s[1] == "Kontrol").Select(s => s[0]).OrderBy(d => d));
-                Assert.Equal(new[] { yeni, altDosya, degisen, "Temp/" + dll }.Select(d => Path.Combine(klasor, d)).OrderBy(d => d), satirlar.Where(s => s[1] == "İndir").Select(s => s[0]).OrderBy(d => d));
+                Assert.Equal(new[] { yeni, altDosya, "Temp/" + degisen, "Temp/" + dll }.Select(d => Path.Combine(klasor, d)).OrderBy(d => d), satirlar.Where(s => s[1] == "İndir").Select(s => s[0]).OrderBy(d => d));
             }
-            finally { Directory.Delete(Path.Combine(sunucu, ek), true); }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                Directory.Delete(Path.Combine(sunucu, ek), true);
+            }
+        }
+
+        [Fact]
+        public void IndirilemeyenDegisikDosyaEskisiKalir()
+        {
+            var ad = Guid.NewGuid().ToString("N") + ".txt";
+            var sunucu = Path.Combine(Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("UPDATES_ROOT"), "elrenor")).FullName, ad);
+            File.WriteAllText(sunucu, "v2");
+            File.WriteAllText(Path.Combine(klasor, ad), "v1");
+            var istemci = GuncellemeUpdateService.Client;
+            GuncellemeUpdateService.Client = Ortak.IndirmesizIstemci(Environment.GetEnvironmentVariable("ELRENOR_GUNCELLE_URL"));
+            try
+            {
+                GuncellemeUpdateService.Guncelle();
+                Assert.Equal("v1", File.ReadAllText(Path.Combine(klasor, ad)));
+            }
+            finally
+            {
+                GuncellemeUpdateService.Client = istemci;
+                File.Delete(sunucu);
+            }
         }
 
         [Fact]
@@ -67,12 +94,19 @@ namespace Tests
 
             // Program.Main gibi kendi iş parçacığında: Application.Exit'in WM_QUIT'i başka diyaloğu kapatmasın.
             var form = new Form1();
+            // Kendi exe'sinin bekleyen iki yeniden adlandırması, sonraki açılışta ikisi de yapılır.
+            var yeniAdlar = new[] { "r1.exe", "r2.exe" }.Select(ad => Path.Combine(klasor, ad)).ToList();
+            foreach (var yeniAd in yeniAdlar)
+            {
+                File.WriteAllText(yeniAd.Insert(yeniAd.Length - 4, "2"), "yeni");
+                form.Rename(yeniAd.Insert(yeniAd.Length - 4, "2"), yeniAd);
+            }
             var ip = new Thread(() => Application.Run(form));
             ip.SetApartmentState(ApartmentState.STA);
             var metinler = Ortak.Diyaloglarla(() => { ip.Start(); Bekle(() => !ip.IsAlive); });
 
             Assert.Equal(new[] { "elrenornet.exe Bulunamadı" }, metinler);
-            Assert.Equal(new[] { "yeni", "alt" }, new[] { "a.txt", "alt/b.txt" }.Select(d => File.ReadAllText(Path.Combine(klasor, d))));
+            Assert.Equal(new[] { "yeni", "alt", "yeni", "yeni" }, new[] { "a.txt", "alt/b.txt" }.Concat(yeniAdlar).Select(d => File.ReadAllText(Path.Combine(klasor, d))));
             Assert.False(Directory.Exists(Path.Combine(klasor, "Temp")));
             var satirlar = Satirlar(form);
             foreach (var d in new[] { "a.txt", "b.txt" })

@@ -47,7 +47,9 @@ namespace Tests
         static HizliBilisimProvider YeniMusteri()
         {
             var vkn = "5" + ((uint)Guid.NewGuid().GetHashCode() % 1000000000).ToString("D9");
-            Assert.False(Bayi.MusteriOlustur(new MusteriOlusturRequest(new MusteriOlusturShort { VKN = vkn })).hata);
+            var acilan = Bayi.MusteriOlustur(new MusteriOlusturRequest(new MusteriOlusturShort { VKN = vkn }));
+            Assert.False(acilan.hata, string.Join(" ", acilan.hataMesaji));
+            Assert.Equal(vkn, acilan.Musteri.vknTckn);
             Assert.True(Bayi.SifreDegistir(new UpdateUserWSRequest { VergiNoTCKimlikNo = vkn, WS_KullaniciAdi = vkn + ".ws", WS_Sifre = "s" + vkn }).IsSucceeded);
             return new HizliBilisimProvider { UserName = vkn + ".ws", Password = "s" + vkn, VKN = vkn };
         }

@@ -1,6 +1,10 @@
+using System.Net;
+using System.Net.Http;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using QualeNo.Services;
+using RestSharp;
 using Xunit;
 
 namespace Tests
@@ -45,17 +49,35 @@ namespace Tests
             return metinler;
         }
 
+        /// <summary>
+        /// A client of the stand-in server at adres whose file downloads (updates/GetDosya) fail, as
+        /// when the update server can't send a file it lists.
+        /// </summary>
+        public static RestClient IndirmesizIstemci(string adres) =>
+            new RestClient(new RestClientOptions(adres) { ConfigureMessageHandler = h => new IndirmeYok(h) });
+
+        sealed class IndirmeYok : DelegatingHandler
+        {
+            public IndirmeYok(HttpMessageHandler h) : base(h) { }
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage istek, CancellationToken iptal) =>
+                istek.RequestUri.AbsolutePath.EndsWith("/GetDosya")
+                    ? Task.FromResult(new HttpResponseMessage(HttpStatusCode.InternalServerError))
+                    : base.SendAsync(istek, iptal);
+        }
+
         [DllImport("__Internal")]
         static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
         /// <summary>
         /// Under Mono, Application.StartupPath is the folder of the command line's first item (the
-        /// test host's); this points it at a fresh folder of the test's until disposed.
+        /// test host's); this points it at a fresh folder of the test's until disposed. The folder
+        /// lies under one named Temp, as a program may be installed.
         /// </summary>
         public sealed class ProgramKlasoru : IDisposable
         {
             readonly string[] eskiArgs = Environment.GetCommandLineArgs();
-            public readonly string Yol = Path.Combine(Path.GetTempPath(), "program-" + Guid.NewGuid().ToString("N"));
+            public readonly string Yol = Path.Combine(Path.GetTempPath(), "Temp", "program-" + Guid.NewGuid().ToString("N"));
 
             public ProgramKlasoru(string exe)
             {

@@ -1,5 +1,6 @@
 using System.IO.Compression;
 using System.Reflection;
+using System.Threading;
 using ElreNor.Common;
 using GalviNix.Common;
 using GalviNix.HizliService;
@@ -75,6 +76,89 @@ namespace Tests
                 File.Delete(Path.Combine(sunucu, yeni));
                 File.Delete(Path.Combine(sunucu, degisen));
                 Directory.Delete(Path.GetDirectoryName(Path.Combine(sunucu, dll)), true);
+            }
+        }
+
+        [Fact]
+        public void IndirilemeyenDegisikDosyaEskisiKalir()
+        {
+            var ad = "degisen-" + Guid.NewGuid().ToString("N") + ".txt";
+            var sunucu = Path.Combine(Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("UPDATES_ROOT"), "elrenor")).FullName, ad);
+            File.WriteAllText(sunucu, "B");
+            using var program = new Ortak.ProgramKlasoru("elrenornet.exe");
+            File.WriteAllText(Path.Combine(program.Yol, ad), "A");
+            var istemci = UpdateService.Client;
+            UpdateService.Client = Ortak.IndirmesizIstemci(Environment.GetEnvironmentVariable("ELRENOR_PORTAL_URL"));
+            try
+            {
+                using (new AAnaForm3())
+                    UpdateService.Guncelle();
+                Assert.Equal("A", File.ReadAllText(Path.Combine(program.Yol, ad)));
+            }
+            finally
+            {
+                UpdateService.Client = istemci;
+                File.Delete(sunucu);
+            }
+        }
+    }
+
+    /// <summary>The main window's role menu and its close with "start with the system" on (issue 6).</summary>
+    public class AnaPencereTestleri
+    {
+        public AnaPencereTestleri() => Ortak.GirisYap();
+
+        [Fact]
+        public void RollerPencereninIsParcacigindaUygulanirKapatUygulamadanCikar()
+        {
+            var roller = Service.Roles;
+            Service.Roles = "saklama";
+            Ayarlar.Ayar[DefaultValues.OtoBaslangicKey] = true.ToString();
+            // On its own thread as in Program.Main, with the cross-thread check on.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            AAnaForm3 form = null;
+            var ip = new Thread(() => { form = new AAnaForm3(); Application.Run(form); });
+            ip.SetApartmentState(ApartmentState.STA);
+            try
+            {
+                ip.Start();
+                Bekle(() => form != null && form.IsHandleCreated && !(bool)form.Invoke(new Func<bool>(() => ((MenuStrip)Veri.Alan(form, "menuStrip1")).Visible)));
+                form.BeginInvoke(new Action(() => Veri.Cagir(form, "btnKapat_Click", form, EventArgs.Empty)));
+                Bekle(() => !ip.IsAlive);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                Service.Roles = roller;
+                Ayarlar.Ayar[DefaultValues.OtoBaslangicKey] = false.ToString();
+            }
+        }
+
+        static void Bekle(Func<bool> kosul)
+        {
+            for (var son = DateTime.Now.AddSeconds(30); !kosul() && DateTime.Now < son; Thread.Sleep(50)) { }
+            Assert.True(kosul());
+        }
+    }
+
+    /// <summary>AyarForm's "start with the system" and the -a start that follows it (issue 6).</summary>
+    public class AyarTestleri
+    {
+        public AyarTestleri() => Ortak.GirisYap();
+
+        [Fact]
+        public void OtomatikBaslatParolayiSifreliSaklarAStartiOnunlaGirer()
+        {
+            using (var form = new AyarForm())
+            {
+                form.Show();
+                var oto = (CheckBox)Veri.Alan(form, "checkOtoBasla");
+                oto.Checked = true;
+                Assert.NotEqual("1234", Ayarlar.Ayar[DefaultValues.ParolaKey]);
+                var giris = typeof(QualeNo.Program).GetMethod("GirisYap", BindingFlags.NonPublic | BindingFlags.Static);
+                var soruldu = Ortak.Diyaloglarla(() => Assert.True((bool)giris.Invoke(null, new object[] { true })));
+                Assert.Empty(soruldu);
+                oto.Checked = false;
             }
         }
     }

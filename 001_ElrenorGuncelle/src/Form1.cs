@@ -15,7 +15,6 @@ namespace Elrenor.Guncelle
         public Form1()
         {
             InitializeComponent();
-            CheckForIllegalCrossThreadCalls = false;
         }
         public string Rename(string key, string value)
         {
@@ -26,7 +25,7 @@ namespace Elrenor.Guncelle
         private void Renameler()
         {
             var key = @"Software\elrenor\Rename";
-            RegistryKey regkey = Registry.CurrentUser.OpenSubKey(key);
+            using RegistryKey regkey = Registry.CurrentUser.OpenSubKey(key, true);
             if (regkey == null)
                 return;
             var valueNames = regkey.GetValueNames();
@@ -38,10 +37,12 @@ namespace Elrenor.Guncelle
                 {
                     File.Copy(valueName, value, true);
                     File.Delete(valueName);
-                    Registry.CurrentUser.DeleteSubKey(key);
+                    regkey.DeleteValue(valueName);
                 }
                 catch (Exception ex)
-                { }
+                {
+                    AddListItem(Path.GetFileName(value), "Rename", "Başarısız", valueName + " Değiştirilemedi: " + ex.Message);
+                }
             }
 
         }
@@ -73,14 +74,18 @@ namespace Elrenor.Guncelle
             }
             else
             {
-                GuncellemeUpdateService.Log += AddListItem;
+                // The update runs on a worker; the form is changed only on its own thread.
+                GuncellemeUpdateService.Log += (t, p, d, a) => Invoke(new Action(() => AddListItem(t, p, d, a)));
+                Text = "Güncelleme yapılırken Kapatmayın";
                 var tsk = Task.Run(() =>
                 {
-                    Text = "Güncelleme yapılırken Kapatmayın";
                     GuncellemeUpdateService.Guncelle();
-                    this.Text = "Güncelleme Tamamlandı";
-                    MessageBox.Show("Güncelleme Tamamlandı");
-                    ControlBox = true;
+                    Invoke(new Action(() =>
+                    {
+                        this.Text = "Güncelleme Tamamlandı";
+                        MessageBox.Show("Güncelleme Tamamlandı");
+                        ControlBox = true;
+                    }));
                 });
             }
         }
@@ -113,11 +118,13 @@ namespace Elrenor.Guncelle
             return null;
         }
 
+        private bool tempKalsin;
+
         private void ProcessDir(string dir)
         {
             foreach (var item in Directory.GetDirectories(dir))
             {
-                var ch = item.Replace(Path.DirectorySeparatorChar + "Temp", "");
+                var ch = item.Remove(Application.StartupPath.Length, (Path.DirectorySeparatorChar + "Temp").Length);
                 if (!Directory.Exists(ch)) Directory.CreateDirectory(ch);
                 ProcessDir(item);
             }
@@ -125,7 +132,7 @@ namespace Elrenor.Guncelle
 
             foreach (var file in Directory.GetFiles(dir))
             {
-                var chnFile = file.Replace(Path.DirectorySeparatorChar + "Temp", "");
+                var chnFile = file.Remove(Application.StartupPath.Length, (Path.DirectorySeparatorChar + "Temp").Length);
                 var fName = Path.GetFileName(chnFile);
                 var ext = Path.GetExtension(chnFile);
 
@@ -240,6 +247,7 @@ namespace Elrenor.Guncelle
                         catch (Exception ex)
                         {
                             AddListItem(fName, "Delete", "Başarısız", chnFile + " Silinemedi: " + (ex.InnerException != null ? ex.InnerException.Message : ex.Message));
+                            tempKalsin = true;
                             continue;
                         }
                     }
@@ -262,9 +270,11 @@ namespace Elrenor.Guncelle
                 catch (Exception ex)
                 {
                     AddListItem(fName, "Copy", "Başarısız", (fName) + " Değiştirilemedi : " + (ex.InnerException != null ? ex.InnerException.Message : ex.Message));
+                    tempKalsin = true;
                 }
             }
-            Directory.Delete(dir, true);
+            // Temp keeps a new file that could not be put in place, for the next change.
+            if (!tempKalsin) Directory.Delete(dir, true);
         }
 
         private void AddListItem(string ttile, string process, string durum, string desc)

@@ -18,8 +18,8 @@ namespace Elrenor.Guncelle
 
         public static RestClient Client { get; set; } = new RestClient(DefaultValues.ServiceUrl);
 
-        public static string UserName { get; set; } = "user@mail.example";
-        public static string Password { get; set; } = "PASSWORD_PLACEHOLDER";
+        public static string UserName { get; set; }
+        public static string Password { get; set; }
 
         static StringBuilder command = new();
 
@@ -105,6 +105,15 @@ namespace Elrenor.Guncelle
             var gunRes = GuncellemeDenetle(new GuncellemeDenetleRequest { Program = program });
             if (!gunRes.Success) return;
             Kontrol(gunRes.Data, res);
+            // A file that could not be replaced now is moved in by update.bat once this program ends.
+            try
+            {
+                if (File.Exists(MapPath(BatName))) Process.Start(MapPath(BatName));
+            }
+            catch (Exception ex)
+            {
+                Log?.Invoke(BatName, "Başlat", "Hata", ex.Message);
+            }
         }
 
         private static void CommandEkle(string sil, string koy)
@@ -112,6 +121,7 @@ namespace Elrenor.Guncelle
             command.AppendLine($"rem {Path.GetFileName(sil)} dosyası Değiştiriliyor");
             command.AppendLine($"del \"{sil}\"");
             command.AppendLine($"move \"{koy}\" \"{Path.GetDirectoryName(sil)}\"");
+            File.WriteAllText(MapPath(BatName), command.ToString());
         }
 
         static string TempPath => Path.Combine(Application.StartupPath, TempKlasor);
@@ -151,17 +161,17 @@ namespace Elrenor.Guncelle
                                 {
                                     DosyaIndir(path, tempFile);
                                 }
-                                else
+                                else if (DosyaIndir(path, tempFile))
                                 {
-                                    File.Delete(oldpath);
-                                    DosyaIndir(path, oldpath);
+                                    // The new file is staged in Temp first; the old one is replaced only from there.
+                                    File.Copy(tempFile, oldpath, true);
+                                    File.Delete(tempFile);
                                 }
                             }
                             catch (Exception ex)
                             {
                                 if (!Directory.Exists(tempPath)) Directory.CreateDirectory(tempPath);
-                                DosyaIndir(path, tempFile);
-                                CommandEkle(oldpath, tempFile);
+                                if (DosyaIndir(path, tempFile)) CommandEkle(oldpath, tempFile);
                             }
 
                             GuncellemeVar = true;
@@ -182,17 +192,17 @@ namespace Elrenor.Guncelle
                                 {
                                     DosyaIndir(path, tempFile);
                                 }
-                                else
+                                else if (DosyaIndir(path, tempFile))
                                 {
-                                    File.Delete(oldpath);
-                                    DosyaIndir(path, oldpath);
+                                    // The new file is staged in Temp first; the old one is replaced only from there.
+                                    File.Copy(tempFile, oldpath, true);
+                                    File.Delete(tempFile);
                                 }
                             }
                             catch (Exception ex)
                             {
                                 if (!Directory.Exists(tempPath)) Directory.CreateDirectory(tempPath);
-                                DosyaIndir(path, tempFile);
-                                CommandEkle(oldpath, tempFile);
+                                if (DosyaIndir(path, tempFile)) CommandEkle(oldpath, tempFile);
                             }
 
                             GuncellemeVar = true;
@@ -222,13 +232,13 @@ namespace Elrenor.Guncelle
             }
         }
 
-        static void DosyaIndir(string path, string local)
+        static bool DosyaIndir(string path, string local)
         {
             Log?.Invoke(local, "İndir", "", "");
             if (!UygulamaKlasorundeMi(local))
             {
                 Log?.Invoke(local, "İndir", "Hata", "Geçersiz dosya yolu");
-                return;
+                return false;
             }
             var DictonaryPath = Path.GetDirectoryName(local);
             if (!Directory.Exists(DictonaryPath)) Directory.CreateDirectory(DictonaryPath);
@@ -247,6 +257,7 @@ namespace Elrenor.Guncelle
                         fs.Flush();
                         fs.Close();
                     }
+                    return true;
                 }
                 catch (Exception ex)
                 {
@@ -254,6 +265,7 @@ namespace Elrenor.Guncelle
                 }
 
             }
+            return false;
         }
 
         static string MapPath(string path)
@@ -297,7 +309,7 @@ namespace Elrenor.Guncelle
                 var hashString = string.Empty;
                 try
                 {
-                    using (FileStream fileStream = s.Open(FileMode.Open))
+                    using (FileStream fileStream = s.OpenRead())
                     {
                         var bytes = new byte[fileStream.Length];
                         fileStream.Read(bytes, 0, bytes.Length);
@@ -337,7 +349,7 @@ namespace Elrenor.Guncelle
                 var hashString = string.Empty;
                 try
                 {
-                    using (FileStream fileStream = s.Open(FileMode.Open))
+                    using (FileStream fileStream = s.OpenRead())
                     {
                         var bytes = new byte[fileStream.Length];
                         fileStream.Read(bytes, 0, bytes.Length);

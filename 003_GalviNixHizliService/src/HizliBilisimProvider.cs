@@ -34,8 +34,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Password", Password);
                 httpWebRequest.Headers.Add("Identifier", VKN);
 
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 string result = streamReader.ReadToEnd();
 
                 // An empty body deserializes to null, and that null is returned to the caller as
@@ -71,8 +71,8 @@ namespace GalviNix.HizliService
                 // default of 100 seconds.
                 httpWebRequest.Timeout = 600000;
 
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 string result = streamReader.ReadToEnd();
 
                 DefterSorguResponse Kontor = JsonConvert.DeserializeObject<DefterSorguResponse>(result);
@@ -112,8 +112,8 @@ namespace GalviNix.HizliService
                 // The request stream is closed before GetResponse so the body is complete when the
                 // request is sent.
                 stream.Close();
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
 
                 // This endpoint reports errors through hata/hataMesaji rather than
                 // IsSucceeded/Message, so the catch fills those fields instead.
@@ -150,8 +150,8 @@ namespace GalviNix.HizliService
                 Stream stream = httpWebRequest.GetRequestStream();
                 stream.Write(byte1, 0, byte1.Length);
                 stream.Close();
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<UpdateUserWSResponse>(data);
                 streamReader.Close();
@@ -184,8 +184,8 @@ namespace GalviNix.HizliService
                 Stream stream = httpWebRequest.GetRequestStream();
                 stream.Write(byte1, 0, byte1.Length);
                 stream.Close();
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<WSResponse>(data);
                 streamReader.Close();
@@ -239,8 +239,8 @@ namespace GalviNix.HizliService
                 Stream stream = httpWebRequest.GetRequestStream();
                 stream.Write(byte1, 0, byte1.Length);
                 stream.Close();
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<SendDefterResponse>(data);
                 streamReader.Close();
@@ -271,8 +271,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 httpWebRequest.Timeout = 600000;
 
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
                 // Data is overwritten with the requested id so the caller can match the result to
@@ -306,8 +306,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Password", Password);
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 httpWebRequest.Timeout = 600000;
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var result = JsonConvert.DeserializeObject<DefterDownloadResponse>(data);
                 // Id and IsSucceeded are set here rather than read from the body. So any body that
@@ -343,8 +343,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Password", Password);
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 httpWebRequest.Timeout = 600000;
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var result = JsonConvert.DeserializeObject<DefterDownloadResponse>(data);
                 // As in DefterDownlolad, success is forced on a parsed body. Only an exception,
@@ -377,8 +377,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Password", Password);
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 httpWebRequest.Timeout = 600000;
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                  str = streamReader.ReadToEnd();
 
                 // The endpoint returns a bare JSON array rather than a wrapper object, so the list
@@ -417,8 +417,8 @@ namespace GalviNix.HizliService
                 Stream stream = httpWebRequest.GetRequestStream();
                 stream.Write(byte1, 0, byte1.Length);
                 stream.Close();
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
@@ -447,8 +447,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Password", Password);
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 httpWebRequest.Headers.Add("secretKey", "YOUR_SECRET_KEY");
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
@@ -475,8 +475,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Password", Password);
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 httpWebRequest.Headers.Add("secretKey", "YOUR_SECRET_KEY");
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
@@ -503,8 +503,8 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Password", Password);
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 httpWebRequest.Headers.Add("secretKey", "YOUR_SECRET_KEY");
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                var streamReader = new StreamReader(httpResponse.GetResponseStream());
+                using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
@@ -633,6 +633,11 @@ namespace GalviNix.HizliService
     }
     public class MusteriOlusturRequest
     {
+        /// <summary>
+        /// For the deserializer, which reads the service's reply (MusteriOlusturResponse.Musteri)
+        /// into an empty instance.
+        /// </summary>
+        public MusteriOlusturRequest() { }
         /// <summary>
         /// Builds a full registration from the short form. The company's VKN serves as both the
         /// login name and the tax number. The whole name is "Adi Soyadi", so "Ali" and "Kaya" give

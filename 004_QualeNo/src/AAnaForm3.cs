@@ -23,9 +23,6 @@ namespace QualeNo
         {
             Current = this;
             InitializeComponent();
-            // Lets the background task in Load set menu visibility from a worker thread without
-            // the cross-thread check throwing; removing it makes that task fail.
-            Control.CheckForIllegalCrossThreadCalls = false;
         }
 
         public SaklamaForm OtoYukleForm { get; set; }
@@ -102,22 +99,26 @@ namespace QualeNo
                 Ayarlar.Ayar["OtomatikBaslat"] = false.ToString();
             }
 
-            // Runs after Load returns; if Service.Roles is null or empty, the menu keeps its
-            // designer visibility rather than being hidden.
+            // Runs after Load returns and sets the menu back on the window's thread; if
+            // Service.Roles is null or empty, the menu keeps its designer visibility rather than
+            // being hidden.
             Task.Run(() => 
             {
                 if (!string.IsNullOrEmpty(Service.Roles))
                 {
-                    if (Service.Roles.Contains("gibyukleme"))
+                    BeginInvoke(new Action(() =>
                     {
-                        menuStrip1.Visible = true;
-                        btnGibYukleme.Visible = true;
-                    }
-                    else
-                    {
-                        menuStrip1.Visible = false;
-                        btnGibYukleme.Visible = false;
-                    }
+                        if (Service.Roles.Contains("gibyukleme"))
+                        {
+                            menuStrip1.Visible = true;
+                            btnGibYukleme.Visible = true;
+                        }
+                        else
+                        {
+                            menuStrip1.Visible = false;
+                            btnGibYukleme.Visible = false;
+                        }
+                    }));
                 }
             });
 
@@ -218,10 +219,10 @@ namespace QualeNo
         {
             var otomatikbaslat = Convert.ToBoolean(QualeNo.Services.Ayarlar.Ayar["OtomatikBaslat"]);
 
-            if (otomatikbaslat == true)
+            if (otomatikbaslat == true && e.CloseReason == CloseReason.UserClosing)
             {
-                // With autostart on, closing only hides the form and the process keeps running;
-                // the tray menu's Kapat calls Application.Exit to really quit.
+                // With autostart on, the user's close only hides the form and the process keeps
+                // running; the tray menu's Kapat (Application.Exit) and a shutdown really quit.
                 e.Cancel = true;
                 this.Hide();
             }

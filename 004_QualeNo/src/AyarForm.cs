@@ -23,7 +23,7 @@ namespace QualeNo
 
         private void btnKlasorSec_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog openFile = new FolderBrowserDialog();
+            using FolderBrowserDialog openFile = new FolderBrowserDialog();
             var result = openFile.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -79,7 +79,7 @@ namespace QualeNo
             if (checkOtoBasla.Checked)
             {
                 Ayarlar.Ayar["kullaniciAdi"] = Service.UserName;
-                Ayarlar.Ayar["parola"] = Service.Password;
+                Ayarlar.Ayar["parola"] = Ayarlar.Encrypt(Service.Password);
                 Ayarlar.AddToStartup();
             }
             else

@@ -23,7 +23,7 @@ namespace QualeNo
         /// </summary>
         public static string ShowDialog(string title, string message)
         {
-            var box = new InputBox();
+            using var box = new InputBox();
             box.Text = title;
             box.label.Text = message;
 

@@ -29,7 +29,7 @@ namespace QualeNo
         /// </summary>
         public static string? Dialog(string title = "Giriş Yapınız", string description = "Giriş Yapınız", string button = "Tamam", string defaultText = "")
         {
-            var form = new InputForm(title, description, button, defaultText);
+            using var form = new InputForm(title, description, button, defaultText);
             if (form.ShowDialog() == DialogResult.OK)
             {
                 return form.txtInput.Text;

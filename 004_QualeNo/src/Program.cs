@@ -21,12 +21,17 @@ namespace QualeNo
 
         /// <summary>
         /// Asks the user name and password until Service.Login accepts them; false when a dialog
-        /// is cancelled.
+        /// is cancelled. A saved password that can't be decrypted is asked for.
         /// </summary>
         static bool GirisYap(bool otomatik)
         {
             string kullaniciAdi = Ayarlar.Ayar[DefaultValues.KullaniciAdiKey];
-            string parola = otomatik ? Ayarlar.Ayar[DefaultValues.ParolaKey] : null;
+            string parola = null;
+            if (otomatik)
+            {
+                try { parola = Ayarlar.Decrypt(Ayarlar.Ayar[DefaultValues.ParolaKey]); }
+                catch (Exception) { }
+            }
             while (true)
             {
                 if (kullaniciAdi == null || parola == null)

@@ -78,8 +78,14 @@ namespace QualeNo
             {
                 splashScreenManager1.ShowWaitForm();
                 splashScreenManager1.SetWaitFormCaption("İndiriliyor");
-                DefterIndir(folderBrowserDialog.SelectedPath, item);
-                splashScreenManager1.CloseWaitForm();
+                try
+                {
+                    DefterIndir(folderBrowserDialog.SelectedPath, item);
+                }
+                finally
+                {
+                    splashScreenManager1.CloseWaitForm();
+                }
             }
             
         }

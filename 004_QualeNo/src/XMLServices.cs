@@ -19,7 +19,7 @@ namespace QualeNo
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.DtdProcessing = DtdProcessing.Parse;
             settings.XmlResolver = null;
-            XmlReader reader = XmlReader.Create(xslt, settings);
+            using XmlReader reader = XmlReader.Create(xslt, settings);
             
 
             xsl.Load(reader, XsltSettings.TrustedXslt, new XmlUrlResolver());

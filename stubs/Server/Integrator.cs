@@ -77,9 +77,7 @@ public static partial class Integrator
                 if (store.Musteriler.ContainsKey(vkn))
                     return Results.Json(new MusteriOlusturResponse { hata = true, hataMesaji = new() { $"{vkn} zaten kayıtlı." } });
                 store.Musteriler[vkn] = new EntegratorMusteri { VKN = vkn, FirmaAdi = req.unvan, Adi = req.ad, Soyadi = req.soyad, Kayit = req };
-                // Musteri stays null: MusteriOlusturRequest has no parameterless constructor, so a client reading it
-                // back with Newtonsoft would fail on it.
-                return Results.Json(new MusteriOlusturResponse { hata = false, hataMesaji = new() });
+                return Results.Json(new MusteriOlusturResponse { hata = false, hataMesaji = new(), Musteri = req });
             }
         });
 
@@ -344,19 +342,10 @@ public static partial class Integrator
         return false;
     }
 
-    /// <summary>
-    /// MusteriOlusturRequest has only a constructor taking MusteriOlusturShort, so the body is laid over an
-    /// instance made from an empty short form.
-    /// </summary>
     static MusteriOlusturRequest MusteriOku(string json)
     {
         if (string.IsNullOrWhiteSpace(json)) return null;
-        try
-        {
-            var req = new MusteriOlusturRequest(new MusteriOlusturShort());
-            JsonConvert.PopulateObject(json, req, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
-            return req;
-        }
+        try { return JsonConvert.DeserializeObject<MusteriOlusturRequest>(json); }
         catch (Exception) { return null; }
     }
 }

@@ -47,10 +47,26 @@ namespace QualeNo.Services
         }
 
 
-        private static string Encrypt(string plainText)
+        /// <summary>
+        /// The AES key: 16 random bytes made once for the user and kept in the settings under the
+        /// user's data protection (DPAPI), so no key ships in the program.
+        /// </summary>
+        private static byte[] Anahtar()
+        {
+            var kayitli = Ayar[DefaultValues.AnahtarKey];
+            if (kayitli != null)
+                return ProtectedData.Unprotect(Convert.FromBase64String(kayitli), null, DataProtectionScope.CurrentUser);
+            byte[] key = new byte[16];
+            using (var rng = RandomNumberGenerator.Create())
+                rng.GetBytes(key);
+            Ayar[DefaultValues.AnahtarKey] = Convert.ToBase64String(ProtectedData.Protect(key, null, DataProtectionScope.CurrentUser));
+            return key;
+        }
+
+        public static string Encrypt(string plainText)
         {
 
-            byte[] key = Encoding.UTF8.GetBytes(DefaultValues.SifrelemeAnahtari.Substring(0,16)); // Şifreleme anahtarını burada belirleyin
+            byte[] key = Anahtar();
 
             using (Aes aesAlg = Aes.Create())
             {
@@ -74,7 +90,7 @@ namespace QualeNo.Services
             }
         }
 
-        private static string Decrypt(string encryptedText)
+        public static string Decrypt(string encryptedText)
         {
             byte[] fullBytes = Convert.FromBase64String(encryptedText);
             byte[] iv = new byte[16];
@@ -83,7 +99,7 @@ namespace QualeNo.Services
             Buffer.BlockCopy(fullBytes, 0, iv, 0, iv.Length);
             Buffer.BlockCopy(fullBytes, iv.Length, cipherBytes, 0, cipherBytes.Length);
 
-            byte[] key = Encoding.UTF8.GetBytes(DefaultValues.SifrelemeAnahtari.Substring(0, 16));
+            byte[] key = Anahtar();
             using (Aes aesAlg = Aes.Create())
             {
                 
@@ -102,14 +118,14 @@ namespace QualeNo.Services
 
         public static void AddToStartup()
         {
-            RegistryKey regKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+            using RegistryKey regKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 
             regKey.SetValue(Application.ProductName, Application.ExecutablePath +" -a");
         }
 
         public static void RemoveFromStartup()
         {
-            RegistryKey regKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+            using RegistryKey regKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 
             regKey.DeleteValue(Application.ProductName, false);
         }

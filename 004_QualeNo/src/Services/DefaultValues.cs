@@ -10,6 +10,6 @@ namespace QualeNo.Services
         public const string HatirlaKey = "hatirla";
         public const string KullaniciAdiKey = "kullaniciAdi";
         public const string ParolaKey = "parola";
-        internal const string SifrelemeAnahtari = "ENCRYPTION_KEY_PLACEHOLDER";
+        public const string AnahtarKey = "anahtar";
     }
 }

@@ -23,8 +23,8 @@ namespace QualeNo.Services
             }
         }
 
-        public static string UserName { get; set; } = "user@mail.example";
-        public static string Password { get; set; } = "PASSWORD_PLACEHOLDER";
+        public static string UserName { get; set; }
+        public static string Password { get; set; }
         public static RestSharp.RestClient Client { get; set; } = new RestSharp.RestClient(DefaultValues.ServiceUrl);
 
         private static RestSharp.RestRequest GetRequest(string path)

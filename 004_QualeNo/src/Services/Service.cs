@@ -18,8 +18,8 @@ namespace QualeNo.Services
 {
     class Service
     {
-        public static string UserName { get; set; } = "user@mail.example";
-        public static string Password { get; set; } = "PASSWORD_PLACEHOLDER";
+        public static string UserName { get; set; }
+        public static string Password { get; set; }
         private static string token;
         public static string Token
         {
@@ -47,8 +47,8 @@ namespace QualeNo.Services
         {
             string urlAddress = "http://checkip.dyndns.org";
             WebRequest req = WebRequest.Create(urlAddress);
-            WebResponse resp = req.GetResponse();
-            StreamReader sr = new StreamReader(resp.GetResponseStream());
+            using WebResponse resp = req.GetResponse();
+            using StreamReader sr = new StreamReader(resp.GetResponseStream());
             string response = sr.ReadToEnd().Trim();
             string[] a = response.Split(':');
             string a2 = a[1].Substring(1);
@@ -427,6 +427,12 @@ namespace QualeNo.Services
                     if (item.IsActive)
                     {
                         Result<bool> ddd = DonemKapat(mukellef,item.FiscalYearId.ToString());
+                        if (!ddd.Data) return new Result<bool>()
+                        {
+                            Success = false,
+                            Data = false,
+                            Message = "Dönem Kapatılamadı :" + ddd.Message
+                        };
                     }
                 }
                 return new Result<bool>()
@@ -519,8 +525,8 @@ namespace QualeNo.Services
         {
            
         }
-        public static string UserName { get; set; } = "user@mail.example";
-        public static string Password { get; set; } = "PASSWORD_PLACEHOLDER";
+        public static string UserName { get; set; }
+        public static string Password { get; set; }
         private const string program = "elrenor";
         private static string token;
         public static string Token
@@ -660,10 +666,11 @@ namespace QualeNo.Services
                                 {
                                     DosyaIndir(path, p);
                                 }
-                                else
+                                else if (DosyaIndir(path, p))
                                 {
-                                    File.Delete(local2);
-                                    DosyaIndir(path, local2);
+                                    // The new file is staged in Temp first; the old one is replaced only from there.
+                                    File.Copy(p, local2, true);
+                                    File.Delete(p);
                                 }
                             }
                             catch (Exception ex)
@@ -689,10 +696,11 @@ namespace QualeNo.Services
                                 {
                                     DosyaIndir(path, p);
                                 }
-                                else
+                                else if (DosyaIndir(path, p))
                                 {
-                                    File.Delete(local2);
-                                    DosyaIndir(path, local2);
+                                    // The new file is staged in Temp first; the old one is replaced only from there.
+                                    File.Copy(p, local2, true);
+                                    File.Delete(p);
                                 }
                                
                             }
@@ -726,9 +734,9 @@ namespace QualeNo.Services
                 }
             }
         }
-        private static void DosyaIndir(string path, string local)
+        private static bool DosyaIndir(string path, string local)
         {
-            if (!UygulamaIcinde(local)) return;
+            if (!UygulamaIcinde(local)) return false;
             string directory = Path.GetDirectoryName(local);
             if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
             var dosya = GetDosya(new GetDosyaRequest()
@@ -746,11 +754,13 @@ namespace QualeNo.Services
                         fs.Flush();
                         fs.Close();
                     }
+                    return true;
                 }
                 catch (Exception ex)
                 {
                 }
             }
+            return false;
         }
         private static string MapPath(string path) => Application.StartupPath + "/" + path;
         private static bool UygulamaIcinde(string path)
@@ -783,7 +793,7 @@ namespace QualeNo.Services
                 string Hash = "";
                 try
                 {
-                    using (FileStream fileStream = fi.Open(FileMode.Open))
+                    using (FileStream fileStream = fi.OpenRead())
                     {
                         byte[] b = new byte[fileStream.Length];
                         fileStream.Read(b, 0, b.Length);
@@ -819,7 +829,7 @@ namespace QualeNo.Services
                 string Hash = "";
                 try
                 {
-                    using (FileStream fileStream = fi.Open(FileMode.Open))
+                    using (FileStream fileStream = fi.OpenRead())
                     {
                         byte[] b = new byte[fileStream.Length];
                         fileStream.Read(b, 0, b.Length);
