@@ -22,13 +22,6 @@ namespace Tests
             ((ListView)typeof(Form1).GetField("listView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Items
                 .Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList();
 
-        static void Bekle(Func<bool> kosul)
-        {
-            for (var son = DateTime.Now.AddSeconds(30); !kosul() && DateTime.Now < son; Thread.Sleep(50))
-                Application.DoEvents();
-            Assert.True(kosul());
-        }
-
         [Fact]
         public void GuncellemeKipiYeniVeDegisenDosyalariIndirirAyniyiIndirmez()
         {
@@ -46,7 +39,7 @@ namespace Tests
                 using var form = new Form1();
                 // Form yalnız kendi iş parçacığında değişmeli: iş parçacıkları arası denetim açık.
                 Control.CheckForIllegalCrossThreadCalls = true;
-                var metinler = Ortak.Diyaloglarla(() => { form.Show(); Bekle(() => form.ControlBox); });
+                var metinler = Ortak.Diyaloglarla(() => { form.Show(); Ortak.Bekle(() => form.ControlBox); });
 
                 Assert.Equal(new[] { "Güncelleme Tamamlandı" }, metinler);
                 Assert.Equal(new[] { "yeni", "alt", "v2", "v1", "v2" }, new[] { yeni, altDosya, degisen, dll, "Temp/" + dll }.Select(d => File.ReadAllText(Path.Combine(klasor, d))));
@@ -103,7 +96,7 @@ namespace Tests
             }
             var ip = new Thread(() => Application.Run(form));
             ip.SetApartmentState(ApartmentState.STA);
-            var metinler = Ortak.Diyaloglarla(() => { ip.Start(); Bekle(() => !ip.IsAlive); });
+            var metinler = Ortak.Diyaloglarla(() => { ip.Start(); Ortak.Bekle(() => !ip.IsAlive); });
 
             Assert.Equal(new[] { "elrenornet.exe Bulunamadı" }, metinler);
             Assert.Equal(new[] { "yeni", "alt", "yeni", "yeni" }, new[] { "a.txt", "alt/b.txt" }.Concat(yeniAdlar).Select(d => File.ReadAllText(Path.Combine(klasor, d))));

@@ -50,6 +50,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// Waits up to 30 seconds until kosul holds, answering the window messages meanwhile unless
+        /// the windows run on a thread of their own.
+        /// </summary>
+        public static void Bekle(Func<bool> kosul, bool mesajlar = true)
+        {
+            for (var son = DateTime.Now.AddSeconds(30); !kosul() && DateTime.Now < son; Thread.Sleep(50))
+                if (mesajlar) Application.DoEvents();
+            Assert.True(kosul());
+        }
+
+        /// <summary>
         /// A client of the stand-in server at adres whose file downloads (updates/GetDosya) fail, as
         /// when the update server can't send a file it lists.
         /// </summary>

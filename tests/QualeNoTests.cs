@@ -122,9 +122,9 @@ namespace Tests
             try
             {
                 ip.Start();
-                Bekle(() => form != null && form.IsHandleCreated && !(bool)form.Invoke(new Func<bool>(() => ((MenuStrip)Veri.Alan(form, "menuStrip1")).Visible)));
+                Ortak.Bekle(() => form != null && form.IsHandleCreated && !(bool)form.Invoke(new Func<bool>(() => ((MenuStrip)Veri.Alan(form, "menuStrip1")).Visible)), mesajlar: false);
                 form.BeginInvoke(new Action(() => Veri.Cagir(form, "btnKapat_Click", form, EventArgs.Empty)));
-                Bekle(() => !ip.IsAlive);
+                Ortak.Bekle(() => !ip.IsAlive, mesajlar: false);
             }
             finally
             {
@@ -132,12 +132,6 @@ namespace Tests
                 Service.Roles = roller;
                 Ayarlar.Ayar[DefaultValues.OtoBaslangicKey] = false.ToString();
             }
-        }
-
-        static void Bekle(Func<bool> kosul)
-        {
-            for (var son = DateTime.Now.AddSeconds(30); !kosul() && DateTime.Now < son; Thread.Sleep(50)) { }
-            Assert.True(kosul());
         }
     }
 
