@@ -12,7 +12,7 @@ APP_DIR=${APP_DIR:-/tmp/elrenor-app}
 export UPDATES_ROOT=${UPDATES_ROOT:-/tmp/elrenor-updates}
 export ELRENOR_PORTAL_URL="http://127.0.0.1:$PORT/api" ELRENOR_DEFTER_URL="http://127.0.0.1:$PORT/api" \
   ELRENOR_GUNCELLE_URL="http://127.0.0.1:$PORT/api" HIZLI_URL="http://127.0.0.1:$PORT" MONO_IOMAP=all
-[ -d stubs/Server/bin/Debug/net10.0 ] && [ -d 004_QualeNo/bin/Debug/net48 ] || dotnet build Elrenor.sln -nologo -v q
+[ -d stubs/Server/bin/Debug/net10.0 ] && [ -d QualeNo/bin/Debug/net48 ] || dotnet build Elrenor.sln -nologo -v q
 if ! curl -s -o /dev/null "http://127.0.0.1:$PORT/"; then
   mkdir -p "$UPDATES_ROOT"
   dotnet stubs/Server/bin/Debug/net10.0/Server.dll --urls "http://127.0.0.1:$PORT" > /tmp/elrenor-server.log 2>&1 &
@@ -22,7 +22,7 @@ program=${1:-qualeno}; shift || true
 case "$program" in
   server) echo "stand-in server on http://127.0.0.1:$PORT, updates root $UPDATES_ROOT"; wait ;;
   qualeno|guncelle)
-    [ -d "$APP_DIR" ] || cp -r 004_QualeNo/bin/Debug/net48 "$APP_DIR"
+    [ -d "$APP_DIR" ] || cp -r QualeNo/bin/Debug/net48 "$APP_DIR"
     cd "$APP_DIR"
     if [ "$program" = qualeno ]; then exec mono elrenornet.exe "$@"; else exec mono Elrenor.Guncelle.exe "$@"; fi ;;
   *) echo "usage: $0 server | qualeno [-a] | guncelle [update|change [true]]" >&2; exit 2 ;;
