@@ -91,9 +91,9 @@ namespace Tests
             Assert.Equal(7180, durum.process.process_state);
             var defter = Assert.Single(durum.eDefters);
             Assert.Equal(ad, defter.fileName);
-            var dosya = p.DefterDownlolad(defter.id.ToString(), gonder.processId, "xml");
+            var dosya = p.DefterDownload(defter.id.ToString(), gonder.processId, "xml");
             Assert.Equal("<defter>ocak</defter>", Encoding.UTF8.GetString(Convert.FromBase64String(dosya.fileContent)));
-            Assert.Equal(paket, Convert.FromBase64String(p.DefterTumuDownlolad(gonder.processId).fileContent));
+            Assert.Equal(paket, Convert.FromBase64String(p.DefterTumuDownload(gonder.processId).fileContent));
 
             Assert.True(p.DefterSil(gonder.processId).IsSucceeded);
             Assert.False(p.DefterDurumOku(gonder.processId).IsSucceeded);

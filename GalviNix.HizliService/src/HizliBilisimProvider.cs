@@ -75,9 +75,9 @@ namespace GalviNix.HizliService
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 string result = streamReader.ReadToEnd();
 
-                DefterSorguResponse Kontor = JsonConvert.DeserializeObject<DefterSorguResponse>(result);
+                DefterSorguResponse durum = JsonConvert.DeserializeObject<DefterSorguResponse>(result);
                 streamReader.Close();
-                return Kontor;
+                return durum;
             }
             catch (Exception ex)
             {
@@ -105,10 +105,10 @@ namespace GalviNix.HizliService
                 // ContentLength must be the UTF-8 byte count, not the string length, because
                 // Turkish letters such as "ş" take 2 bytes. It must also be set before
                 // GetRequestStream is called.
-                byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(json);
-                httpWebRequest.ContentLength = byte1.Length;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(json);
+                httpWebRequest.ContentLength = bytes.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(byte1, 0, byte1.Length);
+                stream.Write(bytes, 0, bytes.Length);
                 // The request stream is closed before GetResponse so the body is complete when the
                 // request is sent.
                 stream.Close();
@@ -145,10 +145,10 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 string json = JsonConvert.SerializeObject(req);
                 httpWebRequest.Timeout = 600000;
-                byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(json);
-                httpWebRequest.ContentLength = byte1.Length;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(json);
+                httpWebRequest.ContentLength = bytes.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(byte1, 0, byte1.Length);
+                stream.Write(bytes, 0, bytes.Length);
                 stream.Close();
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
@@ -179,17 +179,17 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 string json = JsonConvert.SerializeObject(req);
                 httpWebRequest.Timeout = 600000;
-                byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(json);
-                httpWebRequest.ContentLength = byte1.Length;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(json);
+                httpWebRequest.ContentLength = bytes.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(byte1, 0, byte1.Length);
+                stream.Write(bytes, 0, bytes.Length);
                 stream.Close();
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
-                var userResult = JsonConvert.DeserializeObject<WSResponse>(data);
+                var result = JsonConvert.DeserializeObject<WSResponse>(data);
                 streamReader.Close();
-                return userResult;
+                return result;
             }
             catch (Exception ex)
             {
@@ -234,17 +234,17 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("Identifier", VKN);
                 string json = JsonConvert.SerializeObject(inputDocument);
                 httpWebRequest.Timeout = 600000;
-                byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(json);
-                httpWebRequest.ContentLength = byte1.Length;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(json);
+                httpWebRequest.ContentLength = bytes.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(byte1, 0, byte1.Length);
+                stream.Write(bytes, 0, bytes.Length);
                 stream.Close();
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
-                var userResult = JsonConvert.DeserializeObject<SendDefterResponse>(data);
+                var result = JsonConvert.DeserializeObject<SendDefterResponse>(data);
                 streamReader.Close();
-                return userResult;
+                return result;
             }
             catch (Exception ex)
             {
@@ -274,13 +274,13 @@ namespace GalviNix.HizliService
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
-                var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
+                var result = JsonConvert.DeserializeObject<DefterResponse>(data);
                 // Data is overwritten with the requested id so the caller can match the result to
                 // the job, whatever the body held. An empty body deserializes to null, so this
                 // line throws; the catch then returns a failure that still carries the id.
-                userResult.Data = id;
+                result.Data = id;
                 streamReader.Close();
-                return userResult;
+                return result;
             }
             catch (Exception ex)
             {
@@ -292,7 +292,7 @@ namespace GalviNix.HizliService
                 return sonuc;
             }
         }
-        public DefterDownloadResponse DefterDownlolad(string id, string processId, string contentType)
+        public DefterDownloadResponse DefterDownload(string id, string processId, string contentType)
         {
             try
             {
@@ -329,11 +329,11 @@ namespace GalviNix.HizliService
                 return sonuc;
             }
         }
-        public DefterDownloadResponse DefterTumuDownlolad(string processId)
+        public DefterDownloadResponse DefterTumuDownload(string processId)
         {
             try
             {
-                // Downloads the whole process at once. Unlike DefterDownlolad, the result's Id is
+                // Downloads the whole process at once. Unlike DefterDownload, the result's Id is
                 // left as the server returned it.
                 string url = URL + "/HizliApi/HizliDefter/ProcessDownload/?processId=" + processId;
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
@@ -347,7 +347,7 @@ namespace GalviNix.HizliService
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
                 var result = JsonConvert.DeserializeObject<DefterDownloadResponse>(data);
-                // As in DefterDownlolad, success is forced on a parsed body. Only an exception,
+                // As in DefterDownload, success is forced on a parsed body. Only an exception,
                 // including a null parse result, yields IsSucceeded false.
                 result.IsSucceeded = true;
                 streamReader.Close();
@@ -412,17 +412,17 @@ namespace GalviNix.HizliService
                 httpWebRequest.Headers.Add("secretKey", "YOUR_SECRET_KEY");
                 string json = JsonConvert.SerializeObject(inputDocument);
                 httpWebRequest.Timeout = 600000;
-                byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(json);
-                httpWebRequest.ContentLength = byte1.Length;
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(json);
+                httpWebRequest.ContentLength = bytes.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(byte1, 0, byte1.Length);
+                stream.Write(bytes, 0, bytes.Length);
                 stream.Close();
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
-                var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
+                var result = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
-                return userResult;
+                return result;
             }
             catch (Exception ex)
             {
@@ -450,9 +450,9 @@ namespace GalviNix.HizliService
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
-                var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
+                var result = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
-                return userResult;
+                return result;
             }
             catch (Exception ex)
             {
@@ -478,9 +478,9 @@ namespace GalviNix.HizliService
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
-                var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
+                var result = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
-                return userResult;
+                return result;
             }
             catch (Exception ex)
             {
@@ -506,9 +506,9 @@ namespace GalviNix.HizliService
                 using HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using var streamReader = new StreamReader(httpResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
-                var userResult = JsonConvert.DeserializeObject<DefterResponse>(data);
+                var result = JsonConvert.DeserializeObject<DefterResponse>(data);
                 streamReader.Close();
-                return userResult;
+                return result;
             }
             catch (Exception ex)
             {

@@ -37,11 +37,11 @@ namespace GalviNix.Common
         public string Parola { get; set; }
         public string PortalKullaniciAdi { get; set; }
         public string PortalParola { get; set; }
-        private decimal _defteBasiUcret = 0;
+        private decimal _defterBasiUcret = 0;
         /// <summary>
         /// Per-ledger fee; backing field starts at 0.
         /// </summary>
-        public decimal DefterBasiUcret { get => _defteBasiUcret; set => _defteBasiUcret = value; }
+        public decimal DefterBasiUcret { get => _defterBasiUcret; set => _defterBasiUcret = value; }
 
 
 

@@ -41,7 +41,7 @@ namespace GalviNix.Common
         }
 
         /// <summary>
-        /// Copies every Saklama field except none for LogAciklama, which the caller must set.
+        /// Copies every Saklama field; LogAciklama is left for the caller to set.
         /// </summary>
         public SaklamaLog(Saklama s)
         {
