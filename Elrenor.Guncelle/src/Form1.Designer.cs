@@ -24,7 +24,7 @@ namespace Elrenor.Guncelle
             }
             base.Dispose(disposing);
         }
-        #region Vorm Tasarımcısı ile Oluşturulan Kodlar
+        #region Form Tasarımcısı ile Oluşturulan Kodlar
         /// <summary>
         ///  Required method for Designer support - do not modify
         ///  the contents of this method with the code editor.

@@ -19,7 +19,7 @@ namespace Elrenor.Guncelle
         public string Rename(string key, string value)
         {
             if (!string.IsNullOrEmpty(value))
-                Registry.SetValue(registryKeyPath, key, value.ToString(), RegistryValueKind.String);
+                Registry.SetValue(registryKeyPath, key, value, RegistryValueKind.String);
             return Registry.GetValue(registryKeyPath, key, "false").ToString();
         }
         private void Renameler()
@@ -77,7 +77,7 @@ namespace Elrenor.Guncelle
                 // The update runs on a worker; the form is changed only on its own thread.
                 GuncellemeUpdateService.Log += (t, p, d, a) => Invoke(new Action(() => AddListItem(t, p, d, a)));
                 Text = "Güncelleme yapılırken Kapatmayın";
-                var tsk = Task.Run(() =>
+                Task.Run(() =>
                 {
                     GuncellemeUpdateService.Guncelle();
                     Invoke(new Action(() =>
@@ -269,7 +269,7 @@ namespace Elrenor.Guncelle
                 }
                 catch (Exception ex)
                 {
-                    AddListItem(fName, "Copy", "Başarısız", (fName) + " Değiştirilemedi : " + (ex.InnerException != null ? ex.InnerException.Message : ex.Message));
+                    AddListItem(fName, "Copy", "Başarısız", fName + " Değiştirilemedi : " + (ex.InnerException != null ? ex.InnerException.Message : ex.Message));
                     tempKalsin = true;
                 }
             }
@@ -277,10 +277,10 @@ namespace Elrenor.Guncelle
             if (!tempKalsin) Directory.Delete(dir, true);
         }
 
-        private void AddListItem(string ttile, string process, string durum, string desc)
+        private void AddListItem(string title, string process, string durum, string desc)
         {
             ListViewItem lw = new ListViewItem();
-            lw.Text = ttile;
+            lw.Text = title;
             lw.SubItems.Add(process);
             lw.SubItems.Add(durum);
             lw.SubItems.Add(desc);

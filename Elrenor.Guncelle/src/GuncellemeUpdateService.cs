@@ -29,8 +29,7 @@ namespace Elrenor.Guncelle
 
         static RestRequest GetRequest(string path)
         {
-            var request = new RestRequest(path, Method.Get);
-            return request;
+            return new RestRequest(path, Method.Get);
         }
 
         public static Result<Klasor> GuncellemeDenetle(GuncellemeDenetleRequest req)
@@ -40,8 +39,7 @@ namespace Elrenor.Guncelle
                 var request = GetRequest("/updates/GuncellemeDenetle");
                 request.AddJsonBody(req);
 
-                var response = Client.Get<Result<Klasor>>(request);
-                return response;
+                return Client.Get<Result<Klasor>>(request);
             }
             catch (Exception ex)
             {
@@ -57,8 +55,7 @@ namespace Elrenor.Guncelle
             var request = GetRequest("/updates/GetDosyaBilgi");
             request.AddJsonBody(req);
 
-            var response = Client.Get<Result<DosyaBilgi>>(request);
-            return response;
+            return Client.Get<Result<DosyaBilgi>>(request);
         }
 
         public static byte[] GetDosya(GetDosyaRequest req)
@@ -66,24 +63,21 @@ namespace Elrenor.Guncelle
             var request = GetRequest("/updates/GetDosya");
             request.AddJsonBody(req);
 
-            var response = Client.DownloadData(request);
-            return response;
+            return Client.DownloadData(request);
         }
         public static byte[] GetDosyaZip(GetDosyaRequest req)
         {
             var request = GetRequest("/updates/GetDosyaZip");
             request.AddJsonBody(req);
 
-            var response = Client.DownloadData(request);
-            return response;
+            return Client.DownloadData(request);
         }
         public static byte[] GetDirZip(GetDosyaRequest req)
         {
             var request = GetRequest("/updates/Getdirzip");
             request.AddJsonBody(req);
 
-            var response = Client.DownloadData(request);
-            return response;
+            return Client.DownloadData(request);
         }
 
         private const string BatName = "update.bat";
@@ -91,7 +85,7 @@ namespace Elrenor.Guncelle
         public static async void Guncelle()
         {
             command.AppendLine("@echo off");
-            command.AppendLine($"rem Güncelleme Başlıyor");
+            command.AppendLine("rem Güncelleme Başlıyor");
             command.AppendLine("timeout /t 5 /nobreak > NUL");
             try
             {
@@ -214,10 +208,10 @@ namespace Elrenor.Guncelle
             }
             foreach (var item in server.Klasorler)
             {
-                var local2 = local.Klasorler.FirstOrDefault(x => x.Adi == item.Adi);
-                if (local2 != null)
+                var localKlasor = local.Klasorler.FirstOrDefault(x => x.Adi == item.Adi);
+                if (localKlasor != null)
                 {
-                    Kontrol(item, local2);
+                    Kontrol(item, localKlasor);
                 }
                 else
                 {
@@ -240,8 +234,8 @@ namespace Elrenor.Guncelle
                 Log?.Invoke(local, "İndir", "Hata", "Geçersiz dosya yolu");
                 return false;
             }
-            var DictonaryPath = Path.GetDirectoryName(local);
-            if (!Directory.Exists(DictonaryPath)) Directory.CreateDirectory(DictonaryPath);
+            var directory = Path.GetDirectoryName(local);
+            if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
             var dosya = GetDosya(new GetDosyaRequest
             {
                 Program = program,
@@ -285,8 +279,7 @@ namespace Elrenor.Guncelle
         {
             Klasor klasor = new();
 
-            var folderName = Path.GetFileName(path);
-            klasor.Adi = folderName;
+            klasor.Adi = Path.GetFileName(path);
             klasor.Path = path;
             klasor.Dosyalar = DosyaList(basePath, path);
 
@@ -340,10 +333,10 @@ namespace Elrenor.Guncelle
         {
             path = path.StartsWith("\\") ? path.Substring(1) : path;
 
-            var dictionaryPath = Path.Combine(Application.StartupPath, path);
+            var directoryPath = Path.Combine(Application.StartupPath, path);
 
             var dosyalar = new List<DosyaBilgi>();
-            var files = new DirectoryInfo(dictionaryPath).GetFiles();
+            var files = new DirectoryInfo(directoryPath).GetFiles();
             foreach (var s in files)
             {
                 var hashString = string.Empty;
