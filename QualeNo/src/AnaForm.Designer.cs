@@ -1,6 +1,6 @@
 namespace QualeNo
 {
-    partial class AAnaForm3
+    partial class AnaForm
     {
         /// <summary>
         /// Required designer variable.
@@ -29,7 +29,7 @@ namespace QualeNo
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AAnaForm3));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AnaForm));
             pbx_elrenorLogo = new System.Windows.Forms.PictureBox();
             btnDefterSaklama = new DevExpress.XtraEditors.SimpleButton();
             labelControl1 = new DevExpress.XtraEditors.LabelControl();
@@ -222,7 +222,7 @@ namespace QualeNo
             labelControl2.TabIndex = 8;
             labelControl2.Text = " VERİLERİNİZ <b>LİSANSLI YETKİLİ ENTEGRATÖR</b> ARACILIĞI İLE TURKCELL  DATACENTER LARINDA SAKLANMAKTADIR.";
             // 
-            // AAnaForm3
+            // AnaForm
             // 
             Appearance.BackColor = System.Drawing.Color.White;
             Appearance.Options.UseBackColor = true;
@@ -240,12 +240,12 @@ namespace QualeNo
             Controls.Add(btnDefterSaklama);
             Controls.Add(menuStrip1);
             Controls.Add(pbx_elrenorLogo);
-            IconOptions.Image = (System.Drawing.Image)resources.GetObject("AAnaForm3.IconOptions.Image");
+            IconOptions.Image = (System.Drawing.Image)resources.GetObject("AnaForm.IconOptions.Image");
             MainMenuStrip = menuStrip1;
-            Name = "AAnaForm3";
+            Name = "AnaForm";
             Text = "ornek.example Defter Saklama";
-            FormClosing += AAnaForm3_FormClosing;
-            Load += AAnaForm3_Load;
+            FormClosing += AnaForm_FormClosing;
+            Load += AnaForm_Load;
             MouseDown += Form_MouseDown;
             MouseMove += Form_MouseMove;
             ((System.ComponentModel.ISupportInitialize)pbx_elrenorLogo).EndInit();

@@ -13,13 +13,13 @@ using System.Windows.Forms;
 
 namespace QualeNo
 {
-    public partial class AAnaForm3 : DevExpress.XtraEditors.XtraForm
+    public partial class AnaForm : DevExpress.XtraEditors.XtraForm
     {
         private Point lastLocation;
 
       
-        public static AAnaForm3 Current;
-        public AAnaForm3()
+        public static AnaForm Current;
+        public AnaForm()
         {
             Current = this;
             InitializeComponent();
@@ -36,7 +36,7 @@ namespace QualeNo
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Taþýnan konuma göre yeni formun konumunu belirleme
+                // Taşınan konuma göre yeni formun konumunu belirleme
                 Location = new Point(
                     Location.X - lastLocation.X + e.X,
                     Location.Y - lastLocation.Y + e.Y);
@@ -46,7 +46,7 @@ namespace QualeNo
             }
         }
 
-        private async void AAnaForm3_Load(object sender, EventArgs e)
+        private async void AnaForm_Load(object sender, EventArgs e)
         {
            
             // Only the last entry of the dealer chain decides the window's look.
@@ -65,8 +65,7 @@ namespace QualeNo
                     var resimPath = Application.StartupPath +"/"+ bayi.Resim;
                     if (System.IO.File.Exists(resimPath))
                     {
-                        Image resim = Image.FromFile(resimPath);
-                        pbx_elrenorLogo.Image = resim;
+                        pbx_elrenorLogo.Image = Image.FromFile(resimPath);
                     }
                 }
                 
@@ -78,11 +77,11 @@ namespace QualeNo
             notifyIcon1.Visible = false;
             // Missing settings are written as "False" so the Convert.ToBoolean calls here and in
             // FormClosing see a parseable value.
-            if (Ayarlar.Ayar["otomatikYukleme"] == null)
+            if (Ayarlar.Ayar[DefaultValues.OtomatikYuklemeKey] == null)
             {
-                Ayarlar.Ayar["otomatikYukleme"] = false.ToString();
+                Ayarlar.Ayar[DefaultValues.OtomatikYuklemeKey] = false.ToString();
             }
-            bool otoyukle = Convert.ToBoolean(Ayarlar.Ayar["otomatikYukleme"]);
+            bool otoyukle = Convert.ToBoolean(Ayarlar.Ayar[DefaultValues.OtomatikYuklemeKey]);
 
             notifyIcon1.Visible = otoyukle;
             if (otoyukle)
@@ -93,10 +92,10 @@ namespace QualeNo
                 OtoYukleForm.ArkaplandaCalis();
             }
 
-            //BAÞLANGIÇ BÝLGÝSÝ
-            if (Ayarlar.Ayar["OtomatikBaslat"] == null)
+            //BAŞLANGIÇ BİLGİSİ
+            if (Ayarlar.Ayar[DefaultValues.OtoBaslangicKey] == null)
             {
-                Ayarlar.Ayar["OtomatikBaslat"] = false.ToString();
+                Ayarlar.Ayar[DefaultValues.OtoBaslangicKey] = false.ToString();
             }
 
             // Runs after Load returns and sets the menu back on the window's thread; if
@@ -125,7 +124,7 @@ namespace QualeNo
 
         }
 
-        #region BasitleþmiþMetodlar
+        #region BasitleşmişMetodlar
 
         /// <summary>
         /// Writes under the current user's Run key, using the assembly name as the value name and
@@ -164,14 +163,12 @@ namespace QualeNo
         #region Buton Eventleri
         private void btnDefterSaklama_Click(object sender, EventArgs e)
         {
-            var sk_form = new SaklamaForm();
-            sk_form.Show();
+            new SaklamaForm().Show();
         }
 
         private void btnFirmaEkleCikar_Click(object sender, EventArgs e)
         {
-            var sk_form = new MukelleflerForm();
-            sk_form.Show();
+            new MukelleflerForm().Show();
         }
 
         /// <summary>
@@ -181,23 +178,20 @@ namespace QualeNo
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                var sk_form = new AyarForm();
-                sk_form.Show();
+                new AyarForm().Show();
             }
         }
 
 
         private void btnSozlesmeler_Click(object sender, EventArgs e)
         {
-            var sozlesmeForm = new MukellefSozlesmeleriForm();
-            sozlesmeForm.Show();
+            new MukellefSozlesmeleriForm().Show();
         }
         #endregion
 
         private void btnGibYukleme_Click(object sender, EventArgs e)
         {
-            GibYuklemeForm GibYuklemeForm = new GibYuklemeForm();
-            GibYuklemeForm.Show();
+            new GibYuklemeForm().Show();
         }
 
         private void labelControl1_Click(object sender, EventArgs e)
@@ -215,11 +209,11 @@ namespace QualeNo
             Show();
         }
 
-        private void AAnaForm3_FormClosing(object sender, FormClosingEventArgs e)
+        private void AnaForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            var otomatikbaslat = Convert.ToBoolean(QualeNo.Services.Ayarlar.Ayar["OtomatikBaslat"]);
+            var otomatikbaslat = Convert.ToBoolean(QualeNo.Services.Ayarlar.Ayar[DefaultValues.OtoBaslangicKey]);
 
-            if (otomatikbaslat == true && e.CloseReason == CloseReason.UserClosing)
+            if (otomatikbaslat && e.CloseReason == CloseReason.UserClosing)
             {
                 // With autostart on, the user's close only hides the form and the process keeps
                 // running; the tray menu's Kapat (Application.Exit) and a shutdown really quit.
@@ -230,8 +224,7 @@ namespace QualeNo
 
         private void btnAyar_Click(object sender, EventArgs e)
         {
-            var ayar_form = new AyarForm();
-            ayar_form.ShowDialog();
+            new AyarForm().ShowDialog();
         }
     }
 }

@@ -23,14 +23,14 @@ namespace QualeNo
 
         private void btnKlasorSec_Click(object sender, EventArgs e)
         {
-            using FolderBrowserDialog openFile = new FolderBrowserDialog();
-            var result = openFile.ShowDialog();
+            using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+            var result = folderBrowserDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
-                Musavir.Klasor = openFile.SelectedPath;
+                Musavir.Klasor = folderBrowserDialog.SelectedPath;
                 Service.MusavirGuncelle(Musavir);
-                Ayarlar.Ayar["Klasor"] = openFile.SelectedPath;
-                txtKlasor.Text = openFile.SelectedPath;
+                Ayarlar.Ayar[DefaultValues.KlasorKey] = folderBrowserDialog.SelectedPath;
+                txtKlasor.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
@@ -52,34 +52,34 @@ namespace QualeNo
             txtVD.Text = Musavir.VergiDairesi;
             txtVKN.Text = Musavir.VergiNo;
 
-            checkOtoBasla.Checked = Convert.ToBoolean(Ayarlar.Ayar["OtomatikBaslat"]);
-            checkOtoYukle.Checked = Convert.ToBoolean(Ayarlar.Ayar["otomatikYukleme"]);
-            txtKlasor.Text = Ayarlar.Ayar["Klasor"];
+            checkOtoBasla.Checked = Convert.ToBoolean(Ayarlar.Ayar[DefaultValues.OtoBaslangicKey]);
+            checkOtoYukle.Checked = Convert.ToBoolean(Ayarlar.Ayar[DefaultValues.OtomatikYuklemeKey]);
+            txtKlasor.Text = Ayarlar.Ayar[DefaultValues.KlasorKey];
         }
 
         private void checkOtoYukle_CheckedChanged(object sender, EventArgs e)
         {
-            Ayarlar.Ayar["otomatikYukleme"] = checkOtoYukle.Checked.ToString();
+            Ayarlar.Ayar[DefaultValues.OtomatikYuklemeKey] = checkOtoYukle.Checked.ToString();
             if (checkOtoYukle.Checked)
             {
-                AAnaForm3.Current.OtoYukleForm = AAnaForm3.Current.OtoYukleForm ?? new SaklamaForm();
-                AAnaForm3.Current.OtoYukleForm.ArkaplandaCalis();
+                AnaForm.Current.OtoYukleForm = AnaForm.Current.OtoYukleForm ?? new SaklamaForm();
+                AnaForm.Current.OtoYukleForm.ArkaplandaCalis();
                 return;
             }
             else
             {
-                AAnaForm3.Current.OtoYukleForm.ArkaplandaCalismayiKapat();
+                AnaForm.Current.OtoYukleForm.ArkaplandaCalismayiKapat();
                 return;
             }
         }
 
         private void checkOtoBasla_CheckedChanged(object sender, EventArgs e)
         {
-            Ayarlar.Ayar["OtomatikBaslat"] = checkOtoBasla.Checked.ToString();
+            Ayarlar.Ayar[DefaultValues.OtoBaslangicKey] = checkOtoBasla.Checked.ToString();
             if (checkOtoBasla.Checked)
             {
-                Ayarlar.Ayar["kullaniciAdi"] = Service.UserName;
-                Ayarlar.Ayar["parola"] = Ayarlar.Encrypt(Service.Password);
+                Ayarlar.Ayar[DefaultValues.KullaniciAdiKey] = Service.UserName;
+                Ayarlar.Ayar[DefaultValues.ParolaKey] = Ayarlar.Encrypt(Service.Password);
                 Ayarlar.AddToStartup();
             }
             else

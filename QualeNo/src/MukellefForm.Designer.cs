@@ -204,7 +204,7 @@ namespace QualeNo
             Controls.Add(lblAd);
             Name = "MukellefForm";
             Text = "Firma Bilgileri";
-            Load += Form1_Load;
+            Load += MukellefForm_Load;
             ResumeLayout(false);
             PerformLayout();
         }

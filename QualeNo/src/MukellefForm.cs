@@ -16,7 +16,7 @@ namespace QualeNo
         /// one through MukellefEkle.
         /// </summary>
         public bool Duzenle { get; set; }
-        private void Form1_Load(object sender, EventArgs e)
+        private void MukellefForm_Load(object sender, EventArgs e)
         {
             if (this.Mukellef != null)
             {
@@ -24,9 +24,9 @@ namespace QualeNo
                 this.txtSoyad.Text = Mukellef.Soyadi;
                 this.txtVKN.Text = Mukellef.VKN;
                 this.txtTelefon.Text = Mukellef.Telefon;
-                this.txtFirmaAdi.Text = Mukellef?.FirmaAdi;
-                this.txtWSKullanici.Text = Mukellef?.WSKullanici;
-                this.txtWSSifre.Text = Mukellef?.WSParola;
+                this.txtFirmaAdi.Text = Mukellef.FirmaAdi;
+                this.txtWSKullanici.Text = Mukellef.WSKullanici;
+                this.txtWSSifre.Text = Mukellef.WSParola;
             }
         }
 

@@ -14,7 +14,7 @@ namespace QualeNo
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             if (!GirisYap(args.Contains("-a"))) return;
-            var anaForm = new AAnaForm3();
+            var anaForm = new AnaForm();
             UpdateService.Guncelle();
             Application.Run(anaForm);
         }

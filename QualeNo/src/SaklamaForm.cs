@@ -155,7 +155,7 @@ namespace QualeNo
             {
                 var sayi = DefterleriYukle(klasor);
                 if (sayi > 0)
-                    AAnaForm3.Current?.BeginInvoke(new Action(() => AAnaForm3.Current.notifyIcon1.ShowBalloonTip(5000, "Defter Saklama", sayi + " defter yüklendi", ToolTipIcon.Info)));
+                    AnaForm.Current?.BeginInvoke(new Action(() => AnaForm.Current.notifyIcon1.ShowBalloonTip(5000, "Defter Saklama", sayi + " defter yüklendi", ToolTipIcon.Info)));
             });
         }
     }

@@ -41,8 +41,7 @@ namespace QualeNo
         {
             if (rowClicked.AddMilliseconds(200) > DateTime.Now)
             {
-                 var list = (List<DefterHiyerarsi>) gridView1.DataSource;
-                Geri.Push(list);
+                Geri.Push((List<DefterHiyerarsi>)gridView1.DataSource);
                 DefterHiyerarsi item = gridView1.GetFocusedRow() as DefterHiyerarsi;
                 gridControl1.DataSource = item.Alt;
                 
@@ -56,8 +55,7 @@ namespace QualeNo
         {
             if(Geri.Count > 0)
             {
-                var liste = Geri.Pop();
-                gridControl1.DataSource = liste;
+                gridControl1.DataSource = Geri.Pop();
                 gridControl1.RefreshDataSource();
 
             }

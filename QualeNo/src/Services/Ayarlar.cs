@@ -14,11 +14,10 @@ namespace QualeNo.Services
         }
         public static Ayarlar Ayar { get; set; }
 
-        private static string RegistryKeyPath = @"Software\elrenor";
         public string this[string key]
         {
             get {
-                using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey(RegistryKeyPath))
+                using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey(DefaultValues.RegistryKeyPath))
                 {
                     if (regKey != null)
                     {
@@ -35,7 +34,7 @@ namespace QualeNo.Services
             }
             set
             {
-                using (RegistryKey regKey = Registry.CurrentUser.CreateSubKey(RegistryKeyPath))
+                using (RegistryKey regKey = Registry.CurrentUser.CreateSubKey(DefaultValues.RegistryKeyPath))
                 {
                     if (regKey != null)
                     {

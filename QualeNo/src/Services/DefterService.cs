@@ -90,9 +90,7 @@ namespace QualeNo.Services
                     DefterDosya = defterDosya
                 });
 
-                var response = Client.Post<Result<int>>(request);
-
-                return response;
+                return Client.Post<Result<int>>(request);
                 
             }
             catch (Exception ex)
@@ -113,9 +111,7 @@ namespace QualeNo.Services
                 request.AddParameter("yil", yil);
                 request.AddParameter("ay", ay);
 
-                var response = Client.Post<Result<List<GalviNix.Common.DefterDosya>>>(request);
-
-                return response;
+                return Client.Post<Result<List<GalviNix.Common.DefterDosya>>>(request);
 
             }
             catch (Exception ex)
@@ -135,9 +131,7 @@ namespace QualeNo.Services
                 request.AddParameter("dosyaId", id);
 
 
-                var response = Client.Post<Result<GalviNix.Common.DefterDosya>>(request);
-
-                return response;
+                return Client.Post<Result<GalviNix.Common.DefterDosya>>(request);
 
             }
             catch (Exception ex)
@@ -158,9 +152,7 @@ namespace QualeNo.Services
                 request.AddParameter("yil", yil);
                 request.AddParameter("ay", ay);
 
-                var response = Client.Post<Result<bool>>(request);
-
-                return response;
+                return Client.Post<Result<bool>>(request);
 
             }
             catch (Exception ex)
@@ -180,9 +172,7 @@ namespace QualeNo.Services
                 request.AddParameter("yil", yil);
                 request.AddParameter("ay", ay);
 
-                var response = Client.Post<Result<bool>>(request);
-
-                return response;
+                return Client.Post<Result<bool>>(request);
 
             }
             catch (Exception ex)
@@ -201,9 +191,7 @@ namespace QualeNo.Services
                 var request = GetRequest("/Defter/GibFileStatusKaydet");
                 request.AddJsonBody(datum);
 
-                var response = Client.Post<Result<bool>>(request);
-
-                return response;
+                return Client.Post<Result<bool>>(request);
 
             }
             catch (Exception ex)
@@ -215,16 +203,14 @@ namespace QualeNo.Services
             }
         }
 
-        public static Result<bool> GibQueueLogKaydet(ElreNor.Common.Queuelog datum)
+        public static Result<bool> GibQueueLogKaydet(ElreNor.Common.Queuelog queuelog)
         {
             try
             {
                 var request = GetRequest("/Defter/GibQueueLogKaydet");
-                request.AddJsonBody(datum);
+                request.AddJsonBody(queuelog);
 
-                var response = Client.Post<Result<bool>>(request);
-
-                return response;
+                return Client.Post<Result<bool>>(request);
 
             }
             catch (Exception ex)
@@ -243,9 +229,7 @@ namespace QualeNo.Services
                 var request = GetRequest("/Defter/DefterDosyaGuncelle");
                 request.AddJsonBody(dd);
 
-                var response = Client.Post<Result<bool>>(request);
-
-                return response;
+                return Client.Post<Result<bool>>(request);
 
             }
             catch (Exception ex)
@@ -263,9 +247,7 @@ namespace QualeNo.Services
             {
                 var request = GetRequest("/Defter/DefterHiyerarsi");
                 request.AddJsonBody(dd);
-                var response = Client.Post<Result<DefterHiyerarsiResponse>>(request);
-
-                return response;
+                return Client.Post<Result<DefterHiyerarsiResponse>>(request);
 
             }
             catch (Exception ex)

@@ -50,38 +50,32 @@ namespace QualeNo.Services
             using WebResponse resp = req.GetResponse();
             using StreamReader sr = new StreamReader(resp.GetResponseStream());
             string response = sr.ReadToEnd().Trim();
-            string[] a = response.Split(':');
-            string a2 = a[1].Substring(1);
-            string[] a3 = a2.Split('<');
-            string a4 = a3[0];
-
-            return a4;
+            return response.Split(':')[1].Substring(1).Split('<')[0];
         }
         public static Result<ElreNor.Common.LoginResponse> Login(string username, string password)
         {
-            string Version = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
             RestRequest Request = new RestRequest("/values/token3", Method.Get);
             Request.AddJsonBody(new TokenRequest()
             {
                 username = username,
                 password = password,
-                version = Version
+                version = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion
             });
             try
             {
-                var a = Client.Post<Result<ElreNor.Common.LoginResponse>>(Request);
-                if (a.Success)
+                var sonuc = Client.Post<Result<ElreNor.Common.LoginResponse>>(Request);
+                if (sonuc.Success)
                 {
                     UserName = username;
                     Password = password;
-                    Token = a.Data.Token.Replace("\"", "");
+                    Token = sonuc.Data.Token.Replace("\"", "");
 
-                    BayiZinciri = a.Data.BayiZinciri;
-                    return a;
+                    BayiZinciri = sonuc.Data.BayiZinciri;
+                    return sonuc;
                 }
                 else
                 {
-                    return a;
+                    return sonuc;
                 }
             }
             catch (Exception e)
@@ -105,10 +99,10 @@ namespace QualeNo.Services
                     try
                     {
                         RestRequest Request = GetRequest("/values/GetRoles");
-                        var a = Client.Get<Result<string>>(Request);
-                        if (a.Success)
+                        var sonuc = Client.Get<Result<string>>(Request);
+                        if (sonuc.Success)
                         {
-                            roles = a.Data;
+                            roles = sonuc.Data;
                         }
                         else
                         {
@@ -134,9 +128,7 @@ namespace QualeNo.Services
             try
             {
                 RestRequest Request = GetRequest("/values/GetMukellefList");
-                var m = Client.Post<Result<List<Mukellef>>>(Request);
-
-                return m;
+                return Client.Post<Result<List<Mukellef>>>(Request);
             }
             catch (Exception ex)
             {
@@ -159,9 +151,7 @@ namespace QualeNo.Services
                 Request.AddParameter("yil", yil, ParameterType.QueryString);
                 Request.AddParameter("ay", ay, ParameterType.QueryString);
 
-                var m = Client.Post<Result<List<MukellefSaklamaView>>>(Request);
-
-                return m;
+                return Client.Post<Result<List<MukellefSaklamaView>>>(Request);
             }
             catch (Exception ex)
             {
@@ -180,9 +170,7 @@ namespace QualeNo.Services
 
 
                 Request.AddJsonBody($"{{'yil':'{yil}','ay':'{ay}'}}");
-                var m = Client.Post<Result<List<MukellefSaklamaView>>>(Request);
-
-                return m;
+                return Client.Post<Result<List<MukellefSaklamaView>>>(Request);
             }
             catch (Exception ex)
             {
@@ -198,9 +186,7 @@ namespace QualeNo.Services
             try
             {
                 RestRequest Request = GetRequest("/values/GetMukellefSozlesmeList");
-                var m = Client.Post<Result<List<MukellefSozlesmeView>>>(Request);
-
-                return m;
+                return Client.Post<Result<List<MukellefSozlesmeView>>>(Request);
             }
             catch (Exception ex)
             {
@@ -217,9 +203,7 @@ namespace QualeNo.Services
             {
                 RestRequest Request = GetRequest("/values/GetMusavir");
                 Request.AddJsonBody($"{{'a':1}}");
-                var m = Client.Post<Result<Musavir>>(Request);
-
-                return m;
+                return Client.Post<Result<Musavir>>(Request);
             }
             catch (Exception ex)
             {
@@ -235,10 +219,8 @@ namespace QualeNo.Services
             try
             {
                 RestRequest Request = GetRequest("/values/AddMukellef");
-                Request.AddJsonBody<Mukellef>(mukellef);
-                var m = Client?.Post<Result<bool>>(Request);
-
-                return m;
+                Request.AddJsonBody(mukellef);
+                return Client?.Post<Result<bool>>(Request);
             }
             catch (Exception ex)
             {
@@ -254,10 +236,8 @@ namespace QualeNo.Services
             try
             {
                 RestRequest Request = GetRequest("/values/UpdateMukellef");
-                Request.AddJsonBody<Mukellef>(mukellef);
-                var m = Client?.Post<Result<bool>>(Request);
-
-                return m;
+                Request.AddJsonBody(mukellef);
+                return Client?.Post<Result<bool>>(Request);
             }
             catch (Exception ex)
             {
@@ -273,10 +253,8 @@ namespace QualeNo.Services
             try
             {
                 RestRequest Request = GetRequest("/values/UpdateMusavir");
-                Request.AddJsonBody<Musavir>(kayit);
-                var m = Client?.Post<Result<bool>>(Request);
-
-                return m;
+                Request.AddJsonBody(kayit);
+                return Client?.Post<Result<bool>>(Request);
             }
             catch (Exception ex)
             {
@@ -292,10 +270,8 @@ namespace QualeNo.Services
             try
             {
                 RestRequest Request = GetRequest("/values/RemoveMukellef");
-                Request.AddJsonBody<Mukellef>(mukellef);
-                var m = Client?.Post<Result<bool>>(Request);
-
-                return m;
+                Request.AddJsonBody(mukellef);
+                return Client?.Post<Result<bool>>(Request);
             }
             catch (Exception ex)
             {
@@ -311,9 +287,7 @@ namespace QualeNo.Services
             try
             {
                 RestRequest Request = GetRequest($"/values/MukellefKontorKontrol?id={id}");
-                var m = Client?.Post<Result<Mukellef>>(Request);
-
-                return m;
+                return Client?.Post<Result<Mukellef>>(Request);
             }
             catch (Exception ex)
             {
@@ -326,26 +300,26 @@ namespace QualeNo.Services
         }
         public static Result<ReadFisicalYear> MukellefDonemKontrol(Mukellef mukellef,DateTime tarih)
         {
-            var her = new HizliBilisimProvider();
+            var entegrator = new HizliBilisimProvider();
 
 
 
-            her.VKN = mukellef.VKN;
-            her.UserName = mukellef.WSKullanici;
-            her.Password = mukellef.WSParola;
+            entegrator.VKN = mukellef.VKN;
+            entegrator.UserName = mukellef.WSKullanici;
+            entegrator.Password = mukellef.WSParola;
 
-            var aa = her.DefterDonemleriOku();
+            var donemler = entegrator.DefterDonemleriOku();
 
             ReadFisicalYear hizliDonem = null;
-            if (aa.IsSucceded)
+            if (donemler.IsSucceded)
             {
-                foreach (var item2 in aa.Donemler)
+                foreach (var donem in donemler.Donemler)
                 {
-                    var ds = item2.FiscalYearStart.ToDateTime();
-                    var @do = item2.FiscalYearEnd.ToDateTime();
-                    if (ds.HasValue && @do.HasValue && ds <= tarih && @do >= tarih)
+                    var baslangic = donem.FiscalYearStart.ToDateTime();
+                    var bitis = donem.FiscalYearEnd.ToDateTime();
+                    if (baslangic.HasValue && bitis.HasValue && baslangic <= tarih && bitis >= tarih)
                     {
-                        hizliDonem=item2; break;
+                        hizliDonem=donem; break;
                     }
                 }
                 return new Result<ReadFisicalYear>()
@@ -359,7 +333,7 @@ namespace QualeNo.Services
                 return new Result<ReadFisicalYear>()
                 {
                     Success = false,
-                    Message = "Dönemler Kontrol Edilemedi :" + aa.Message
+                    Message = "Dönemler Kontrol Edilemedi :" + donemler.Message
                 };
             }
         }
@@ -371,13 +345,13 @@ namespace QualeNo.Services
                 Success= false,
                 Message="Mükellef Yoktu"
             };
-            var her = new HizliBilisimProvider();
-            her.VKN = mukellef.VKN;
-            her.UserName = mukellef.WSKullanici;
-            her.Password = mukellef.WSParola;
+            var entegrator = new HizliBilisimProvider();
+            entegrator.VKN = mukellef.VKN;
+            entegrator.UserName = mukellef.WSKullanici;
+            entegrator.Password = mukellef.WSParola;
 
 
-            var bakaldi = her.DefterDonemOlustur(new FisicalYearSaveRequest()
+            var sonuc = entegrator.DefterDonemOlustur(new FisicalYearSaveRequest()
             {
                 FiscalYearEnd = donemBitis.ToString("yyyy-MM-dd"),
                 FiscalYearStart = donemBaslama.ToString("yyyy-MM-dd"),
@@ -385,7 +359,7 @@ namespace QualeNo.Services
                 PeriodTypeId = PeriodTypes.Normal
             });
 
-            if (bakaldi.IsSucceeded)
+            if (sonuc.IsSucceeded)
             {
                 return new Result<bool>()
                 {
@@ -399,7 +373,7 @@ namespace QualeNo.Services
                 {
                     Success = false,
                     Data = false,
-                    Message = "Dönem Oluşturulamadı :" + bakaldi.Message
+                    Message = "Dönem Oluşturulamadı :" + sonuc.Message
                 };
             }
         }
@@ -407,31 +381,29 @@ namespace QualeNo.Services
         {
             RestRequest Request = GetRequest("/values/SaklamaKaydet");
             Request.AddJsonBody(saklama);
-            var m = Client?.Post<Result<bool>>(Request);
-
-            return m;
+            return Client?.Post<Result<bool>>(Request);
         }
 
         public static Result<bool> DonemleriKapat(Mukellef mukellef)
         {
-            var her = new HizliBilisimProvider();
-            her.VKN = mukellef.VKN;
-            her.UserName = mukellef.WSKullanici;
-            her.Password = mukellef.WSParola;
-            var bakaldi = her.DefterDonemleriOku();
+            var entegrator = new HizliBilisimProvider();
+            entegrator.VKN = mukellef.VKN;
+            entegrator.UserName = mukellef.WSKullanici;
+            entegrator.Password = mukellef.WSParola;
+            var donemler = entegrator.DefterDonemleriOku();
             try
             {
-                foreach (var item in bakaldi.Donemler)
+                foreach (var item in donemler.Donemler)
                 {
                     
                     if (item.IsActive)
                     {
-                        Result<bool> ddd = DonemKapat(mukellef,item.FiscalYearId.ToString());
-                        if (!ddd.Data) return new Result<bool>()
+                        Result<bool> sonuc = DonemKapat(mukellef,item.FiscalYearId.ToString());
+                        if (!sonuc.Data) return new Result<bool>()
                         {
                             Success = false,
                             Data = false,
-                            Message = "Dönem Kapatılamadı :" + ddd.Message
+                            Message = "Dönem Kapatılamadı :" + sonuc.Message
                         };
                     }
                 }
@@ -455,10 +427,10 @@ namespace QualeNo.Services
         }
         public static Result<bool> DonemAc(Mukellef mukellef, DateTime donem)
         {
-            var her = new HizliBilisimProvider();
-            her.VKN = mukellef.VKN;
-            her.UserName = mukellef.WSKullanici;
-            her.Password = mukellef.WSParola;
+            var entegrator = new HizliBilisimProvider();
+            entegrator.VKN = mukellef.VKN;
+            entegrator.UserName = mukellef.WSKullanici;
+            entegrator.Password = mukellef.WSParola;
             var kontrol = MukellefDonemKontrol(mukellef, donem);
             if (!kontrol.Success || kontrol.Data == null) return new Result<bool>()
             {
@@ -466,8 +438,8 @@ namespace QualeNo.Services
                 Data = false,
                 Message = kontrol.Message ?? "Dönem Bulunamadı"
             };
-            var bakaldi = her.DefterDonemAc(kontrol.Data.FiscalYearId.ToString());
-            if (bakaldi.IsSucceeded)
+            var sonuc = entegrator.DefterDonemAc(kontrol.Data.FiscalYearId.ToString());
+            if (sonuc.IsSucceeded)
             {
                 return new Result<bool>()
                 {
@@ -481,7 +453,7 @@ namespace QualeNo.Services
                 {
                     Success = false,
                     Data = false,
-                    Message = "Dönem Açılamadı :" + bakaldi.Message
+                    Message = "Dönem Açılamadı :" + sonuc.Message
                 };
             }
         }
@@ -495,19 +467,19 @@ namespace QualeNo.Services
 
         public static Result<bool> DonemKapat(Mukellef mukellef,string id)
         {
-            var her = new HizliBilisimProvider();
-            her.VKN = mukellef.VKN;
-            her.UserName = mukellef.WSKullanici;
-            her.Password = mukellef.WSParola;
-            DefterResponse ssd = her.DefterDonemKapat(id);
+            var entegrator = new HizliBilisimProvider();
+            entegrator.VKN = mukellef.VKN;
+            entegrator.UserName = mukellef.WSKullanici;
+            entegrator.Password = mukellef.WSParola;
+            DefterResponse sonuc = entegrator.DefterDonemKapat(id);
 
-            if (ssd != null)
+            if (sonuc != null)
             {
                 return new Result<bool>()
                 {
                     Success = true,
-                    Data = ssd.IsSucceeded,
-                    Message = ssd.Message
+                    Data = sonuc.IsSucceeded,
+                    Message = sonuc.Message
                 };
             }
             else
@@ -544,18 +516,15 @@ namespace QualeNo.Services
 
         private static RestRequest GetRequest(string path)
         {
-            RestRequest Request = new RestRequest(path, Method.Get);
-            return Request;
+            return new RestRequest(path, Method.Get);
         }
         public static Result<Klasor> GuncellemeDenetle(GuncellemeDenetleRequest req)
         {
             try
             {
                 RestRequest Request = GetRequest("/updates/GuncellemeDenetle");
-                Request.AddJsonBody<GuncellemeDenetleRequest>(req);
-                var m = Client.Get<Result<Klasor>>(Request);
-
-                return m;
+                Request.AddJsonBody(req);
+                return Client.Get<Result<Klasor>>(Request);
             }
             catch (Exception ex)
             {
@@ -569,36 +538,28 @@ namespace QualeNo.Services
         public static Result<DosyaBilgi> GetDosyaBilgi(GetDosyaRequest req)
         {
             RestRequest Request = GetRequest("/updates/GetDosyaBilgi");
-            Request.AddJsonBody<GetDosyaRequest>(req);
-            var m = Client.Get<Result<DosyaBilgi>>(Request);
-
-            return m;
+            Request.AddJsonBody(req);
+            return Client.Get<Result<DosyaBilgi>>(Request);
         }
         public static byte[] GetDosya(GetDosyaRequest req)
         {
 
             RestRequest Request = GetRequest("/updates/GetDosya");
-            Request.AddJsonBody<GetDosyaRequest>(req);
-            var m = Client.DownloadData(Request);
-
-            return m;
+            Request.AddJsonBody(req);
+            return Client.DownloadData(Request);
         }
         public static byte[] GetDosyaZip(GetDosyaRequest req)
         {
             RestRequest Request = GetRequest("/updates/GetDosyaZip");
-            Request.AddJsonBody<GetDosyaRequest>(req);
-            var m = Client.DownloadData(Request);
-
-            return m;
+            Request.AddJsonBody(req);
+            return Client.DownloadData(Request);
         }
         public static byte[] GetDirZip(GetDosyaRequest req)
         {
 
             RestRequest Request = GetRequest("/updates/Getdirzip");
-            Request.AddJsonBody<GetDosyaRequest>(req);
-            var m = Client.DownloadData(Request);
-
-            return m;
+            Request.AddJsonBody(req);
+            return Client.DownloadData(Request);
         }
         private static StringBuilder command = new StringBuilder();
         public static bool GuncellemeVar = false;
@@ -622,7 +583,7 @@ namespace QualeNo.Services
             });
             if (!gunRes.Success) return;
             Kontrol(gunRes.Data, res);
-            if (GuncellemeVar) ((Form)AAnaForm3.Current).FormClosing += new FormClosingEventHandler((a, b) =>
+            if (GuncellemeVar) AnaForm.Current.FormClosing += new FormClosingEventHandler((a, b) =>
             {
                 System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "Elrenor.Guncelle.exe"), "change true");
             });
@@ -657,27 +618,27 @@ namespace QualeNo.Services
                         if (dosyabilgi.Hash != item.Hash)
                         {
                             var path = Path.Combine(item.Path);
-                            var p = Path.Combine(TempPath, item.Path);
-                            var local2 = Path.Combine(Application.StartupPath, item.Path);
+                            var tempFile = Path.Combine(TempPath, item.Path);
+                            var oldpath = Path.Combine(Application.StartupPath, item.Path);
                             var ext = Path.GetExtension(item.Path);
                             try
                             {
                                 if (ext == ".dll" && !Path.GetFileName(item.Path).Contains("Elrenor.Guncelle"))
                                 {
-                                    DosyaIndir(path, p);
+                                    DosyaIndir(path, tempFile);
                                 }
-                                else if (DosyaIndir(path, p))
+                                else if (DosyaIndir(path, tempFile))
                                 {
                                     // The new file is staged in Temp first; the old one is replaced only from there.
-                                    File.Copy(p, local2, true);
-                                    File.Delete(p);
+                                    File.Copy(tempFile, oldpath, true);
+                                    File.Delete(tempFile);
                                 }
                             }
                             catch (Exception ex)
                             {
                                 if (!Directory.Exists(tempPath)) Directory.CreateDirectory(tempPath);
-                                DosyaIndir(path, p);
-                                CommandEkle(local2, p);
+                                DosyaIndir(path, tempFile);
+                                CommandEkle(oldpath, tempFile);
                             }
                             GuncellemeVar = true;
                         }
@@ -687,28 +648,28 @@ namespace QualeNo.Services
                         if (dosyabilgi.Vers != item.Vers)
                         {
                             var path = Path.Combine(item.Path);
-                            var p = Path.Combine(TempPath, item.Path);
-                            var local2 = Path.Combine(Application.StartupPath, item.Path);
+                            var tempFile = Path.Combine(TempPath, item.Path);
+                            var oldpath = Path.Combine(Application.StartupPath, item.Path);
                             var ext = Path.GetExtension(item.Path);
                             try
                             {
                                 if (ext == ".dll" && !Path.GetFileName(item.Path).Contains("Elrenor.Guncelle"))
                                 {
-                                    DosyaIndir(path, p);
+                                    DosyaIndir(path, tempFile);
                                 }
-                                else if (DosyaIndir(path, p))
+                                else if (DosyaIndir(path, tempFile))
                                 {
                                     // The new file is staged in Temp first; the old one is replaced only from there.
-                                    File.Copy(p, local2, true);
-                                    File.Delete(p);
+                                    File.Copy(tempFile, oldpath, true);
+                                    File.Delete(tempFile);
                                 }
                                
                             }
                             catch (Exception ex)
                             {
                                 if (!Directory.Exists(tempPath)) Directory.CreateDirectory(tempPath);
-                                DosyaIndir(path, p);
-                                CommandEkle(local2, p);
+                                DosyaIndir(path, tempFile);
+                                CommandEkle(oldpath, tempFile);
                             }
                             GuncellemeVar = true;
                         }
@@ -717,10 +678,10 @@ namespace QualeNo.Services
             }
             foreach (var item in server.Klasorler)
             {
-                var dt = local.Klasorler.FirstOrDefault(x => x.Adi == item.Adi);
-                if (dt != null)
+                var localKlasor = local.Klasorler.FirstOrDefault(x => x.Adi == item.Adi);
+                if (localKlasor != null)
                 {
-                    Kontrol(item, dt);
+                    Kontrol(item, localKlasor);
                 }
                 else
                 {
@@ -772,14 +733,12 @@ namespace QualeNo.Services
         private static Klasor DirGetir(string basePath, string path)
         {
             Klasor klasor = new Klasor();
-            var adi = Path.GetFileName(path);
-            klasor.Adi = adi;
+            klasor.Adi = Path.GetFileName(path);
             klasor.Path = path;
             klasor.Dosyalar = DosyaList(basePath, path);
             foreach (var item in Directory.GetDirectories(MapPath(Path.Combine(basePath, path))))
             {
-                var adi2 = Path.GetFileName(item);
-                klasor.Klasorler.Add(DirGetir(basePath, Path.Combine(path, adi2)));
+                klasor.Klasorler.Add(DirGetir(basePath, Path.Combine(path, Path.GetFileName(item))));
             }
             return klasor;
         }
@@ -821,9 +780,9 @@ namespace QualeNo.Services
         private List<DosyaBilgi> DosyaList(string path)
         {
             path = path.StartsWith("\\") ? path.Substring(1) : path;
-            string p = Path.Combine(Application.StartupPath, path);
+            string directoryPath = Path.Combine(Application.StartupPath, path);
             List<DosyaBilgi> dosyalar = new List<DosyaBilgi>();
-            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(p);
+            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(directoryPath);
             foreach (System.IO.FileInfo fi in dir.GetFiles())
             {
                 string Hash = "";
