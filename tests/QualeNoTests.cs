@@ -29,7 +29,7 @@ namespace Tests
         }
     }
 
-    /// <summary>Sign-in and the update check against the stand-in (issue 6).</summary>
+    /// <summary>Sign-in and the update check against the stand-in.</summary>
     public class GirisVeGuncellemeTestleri
     {
         [Fact]
@@ -63,7 +63,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(program.Yol, dll), "A");
             try
             {
-                using (new AAnaForm3())
+                using (new AnaForm())
                     UpdateService.Guncelle();
                 Assert.Equal("yeni", File.ReadAllText(Path.Combine(program.Yol, yeni)));
                 Assert.Equal("B", File.ReadAllText(Path.Combine(program.Yol, degisen)));
@@ -91,7 +91,7 @@ namespace Tests
             UpdateService.Client = Ortak.IndirmesizIstemci(Environment.GetEnvironmentVariable("ELRENOR_PORTAL_URL"));
             try
             {
-                using (new AAnaForm3())
+                using (new AnaForm())
                     UpdateService.Guncelle();
                 Assert.Equal("A", File.ReadAllText(Path.Combine(program.Yol, ad)));
             }
@@ -103,7 +103,7 @@ namespace Tests
         }
     }
 
-    /// <summary>The main window's role menu and its close with "start with the system" on (issue 6).</summary>
+    /// <summary>The main window's role menu and its close with "start with the system" on.</summary>
     public class AnaPencereTestleri
     {
         public AnaPencereTestleri() => Ortak.GirisYap();
@@ -116,8 +116,8 @@ namespace Tests
             Ayarlar.Ayar[DefaultValues.OtoBaslangicKey] = true.ToString();
             // On its own thread as in Program.Main, with the cross-thread check on.
             Control.CheckForIllegalCrossThreadCalls = true;
-            AAnaForm3 form = null;
-            var ip = new Thread(() => { form = new AAnaForm3(); Application.Run(form); });
+            AnaForm form = null;
+            var ip = new Thread(() => { form = new AnaForm(); Application.Run(form); });
             ip.SetApartmentState(ApartmentState.STA);
             try
             {
@@ -135,7 +135,7 @@ namespace Tests
         }
     }
 
-    /// <summary>AyarForm's "start with the system" and the -a start that follows it (issue 6).</summary>
+    /// <summary>AyarForm's "start with the system" and the -a start that follows it.</summary>
     public class AyarTestleri
     {
         public AyarTestleri() => Ortak.GirisYap();
@@ -157,7 +157,7 @@ namespace Tests
         }
     }
 
-    /// <summary>The rules of MukellefDonemKontrol and MukelleflerDonem (issue 6).</summary>
+    /// <summary>The rules of MukellefDonemKontrol and MukelleflerDonem.</summary>
     public class DonemKurallariTestleri
     {
         [Fact]
@@ -180,7 +180,7 @@ namespace Tests
         }
     }
 
-    /// <summary>SaklamaForm's upload of the ledger folder (issue 7).</summary>
+    /// <summary>SaklamaForm's upload of the ledger folder.</summary>
     public class SaklamaFormTestleri
     {
         public SaklamaFormTestleri() => Ortak.GirisYap();
@@ -210,7 +210,7 @@ namespace Tests
         }
     }
 
-    /// <summary>MukellefForm's save and SaklananListeForm's download (issue 8).</summary>
+    /// <summary>MukellefForm's save and SaklananListeForm's download.</summary>
     public class MukellefTestleri
     {
         public MukellefTestleri() => Ortak.GirisYap();
@@ -278,7 +278,7 @@ namespace Tests
         }
     }
 
-    /// <summary>MukellefSozlesmeleriForm's list of contracts (issue 9).</summary>
+    /// <summary>MukellefSozlesmeleriForm's list of contracts.</summary>
     public class SozlesmeTestleri
     {
         public SozlesmeTestleri() => Ortak.GirisYap();
@@ -296,7 +296,7 @@ namespace Tests
         }
     }
 
-    /// <summary>GibYuklemeForm's send and state query through the integrator (issue 10).</summary>
+    /// <summary>GibYuklemeForm's send and state query through the integrator.</summary>
     public class GibYuklemeTestleri
     {
         public GibYuklemeTestleri() => Ortak.GirisYap();
